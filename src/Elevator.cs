@@ -1,0 +1,67 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Elevator : MonoBehaviour {
+    public float rotateSpeed;
+    public float autoRotate;
+    public float dollySpeed;
+    public float riseSpeed;
+    public float maxHeight;
+    public float minHeight;
+    public float autoBob;
+    public bool letKeyboardOverride;
+    private object currentFrame;
+    public Elevator() {
+        dollySpeed = 0.5F;
+        riseSpeed = 0.5F;
+        maxHeight = 60;
+        autoBob = 1;
+    }
+    public virtual void Update() {
+        // Guards against running twice in one frame. The frame count is boxed, so Equals compares
+        // the values.
+        if (object.Equals(currentFrame, Time.frameCount))
+            return;
+        currentFrame = Time.frameCount;
+        // Despite its name, this is the working height, starting from the current y.
+        float currentMaxHeight = this.transform.position.y;
+        if (Input.GetAxis("Vertical") != 0) {
+            float zSpeed = Input.GetAxis("Vertical");
+            currentMaxHeight += riseSpeed * zSpeed;
+            // Any manual input stops the automatic rise for good.
+            autoBob = 0;
+            this.transform.Translate(0, 0, zSpeed * 0.01F);
+        }
+        if (letKeyboardOverride) {
+            if (Input.GetAxis("Horizontal") != 0) {
+                float ySpeed = (riseSpeed * Input.GetAxis("Horizontal"));
+                autoBob = 0;
+                this.transform.Translate(ySpeed, 0, 0);
+            }
+            if (Input.GetKeyUp(KeyCode.Escape))
+                Application.Quit();
+        }
+        // The automatic rise stops once the height passes 6.
+        if (autoBob != 0) currentMaxHeight += riseSpeed * autoBob;
+        if (currentMaxHeight > 6) autoBob = 0;
+        float currentRotate = this.transform.eulerAngles.y;
+        float horizontalPercent = autoRotate;
+        if (Input.GetAxis("Horizontal") != 0) {
+            horizontalPercent = Input.GetAxis("Horizontal");
+            autoRotate = 0;
+        }
+        // currentRotate is computed but not applied. The rotation below uses rotateSpeed alone.
+        currentRotate += horizontalPercent * rotateSpeed * Time.deltaTime;
+        this.transform.Rotate(Vector3.up * (rotateSpeed * Time.deltaTime));
+        // Clamping at the end keeps y inside [minHeight, maxHeight] whatever the input. With
+        // minHeight at its default 0, the range is 0 to 60.
+        currentMaxHeight = Mathf.Max(currentMaxHeight, minHeight);
+        currentMaxHeight = Mathf.Min(currentMaxHeight, maxHeight);
+        float newY = currentMaxHeight;
+        Vector3 tempPos = this.transform.position;
+        tempPos.y = newY;
+        this.transform.position = tempPos;
+    }
+    public virtual void Main() {
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+[System.Serializable]
+public class FirstThings : MonoBehaviour {
+    public FirstThings() {
+    }
+    public virtual void Main() {
+    }
+}
