@@ -23,12 +23,34 @@ public class Scene {
 		return g;
 	}
 
+	// The camera, with the game's ClickSender on it.
 	public static GameObject MainCamera () {
 		GameObject g = Make ("Camera");
 		g.transform.position = new Vector3 (0, 0, -10);
 		g.tag = "MainCamera";
 		g.AddComponent<Camera> ();
+		g.AddComponent<ClickSender> ();
 		return g;
+	}
+
+	// A unit box with a collider and a renderer.
+	public static GameObject Cube (string name, float x = 0, float y = 0) {
+		GameObject g = Make (name, x, y);
+		g.AddComponent<Collider> ();
+		g.AddComponent<Renderer> ();
+		return g;
+	}
+
+	public static string Output (Action action) {
+		TextWriter console = Console.Out;
+		StringWriter output = new StringWriter ();
+		Console.SetOut (output);
+		try {
+			action ();
+		} finally {
+			Console.SetOut (console);
+		}
+		return output.ToString ();
 	}
 
 	// A 100 x 40 pixel button centred at screen fraction (x, y).

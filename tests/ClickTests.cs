@@ -1,0 +1,153 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// Jobs that start with a click on a 3D object, sent by the game's ClickSender on the camera.
+public class ClickTests : Scene {
+	public ClickTests () {
+		MainCamera ();
+	}
+
+	public class Recorder : MonoBehaviour {
+		public string heard = "";
+		public void xMouseDown () { heard += "down "; }
+		public void xMouseDrag () { heard += "drag "; }
+		public void xMouseUp () { heard += "up"; }
+		public void xMouseLeave () { heard += "leave"; }
+	}
+
+	[Fact]
+	public void SenderSendsUpForAReleaseOnTheObjectAndLeaveForOneOffIt () {
+		Recorder on = Cube ("on", -2).AddComponent<Recorder> ();
+		Recorder off = Cube ("off", 2).AddComponent<Recorder> ();
+		Click (on.gameObject);
+		Host.MoveMouse (320 + 96, 240);
+		Host.Press ();
+		Host.Step (0.02f);
+		Host.MoveMouse (320, 240);
+		Host.Release ();
+		Host.Step (0.02f);
+		Assert.Equal ("down drag up", on.heard);
+		Assert.Equal ("down drag leave", off.heard);
+	}
+
+	[Fact]
+	public void MoneyCheatAddsTenThousandToTheBank () {
+		GameObject cheat = Cube ("Cheat");
+		cheat.AddComponent<Cheat> ();
+		PlayerPrefs.SetInt ("Bank", 500);
+		Click (cheat);
+		Assert.Equal (10500, PlayerPrefs.GetInt ("Bank"));
+	}
+
+	[Fact]
+	public void ClickLoadLevelLoadsItsLevelAndAnEmptyNameNothing () {
+		ClickLoadLevel empty = Cube ("empty", -2).AddComponent<ClickLoadLevel> ();
+		ClickLoadLevel table = Cube ("table", 2).AddComponent<ClickLoadLevel> ();
+		table.levelName = "Table4";
+		Click (empty.gameObject);
+		Assert.Equal ("", Application.loadedLevelName);
+		Click (table.gameObject);
+		Assert.Equal ("Table4", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void ClickedGoThereOpensItsLink () {
+		ClickedGoThere link = Cube ("link").AddComponent<ClickedGoThere> ();
+		Click (link.gameObject);
+		Assert.Equal (link.theURL, Host.openedURL);
+	}
+
+	[Fact]
+	public void RegisterOpensThePaymentPageAndRegistersNothing () {
+		Cube ("register").AddComponent<GoRegister> ();
+		Click (GameObject.Find ("register"));
+		Assert.StartsWith ("https://www.paypal.com/", Host.openedURL);
+		Assert.Equal (0, PlayerPrefs.GetInt ("Registered"));
+	}
+
+	[Fact]
+	public void GoSliderPagesTheSliderBothWaysWithWrap () {
+		Slider slider = Make ("Slider").AddComponent<Slider> ();
+		slider.andWhichPage = Make ("page").AddComponent<TextMesh> ();
+		GoSlider next = Cube ("next", 3, 4).AddComponent<GoSlider> ();
+		GoSlider back = Cube ("back", -3, 4).AddComponent<GoSlider> ();
+		next.isForward = true;
+		next.slider = back.slider = slider;
+		Click (next.gameObject);
+		Assert.Equal ("2/8", slider.andWhichPage.text);
+		Frames (2);
+		Assert.Equal (-10, slider.transform.position.x, 1);
+		Click (back.gameObject);
+		Click (back.gameObject);
+		Assert.Equal ("8/8", slider.andWhichPage.text);
+	}
+
+	[Fact]
+	public void SetTableColorTintsFloorOrResetsItFromTheCover () {
+		Renderer floor = Cube ("Floor", 0, -4).renderer;
+		SetTableColor green = Cube ("green", -2).AddComponent<SetTableColor> ();
+		SetTableColor reset = Cube ("reset", 2).AddComponent<SetTableColor> ();
+		green.renderer.material.color = new Color (0, 1, 0);
+		reset.isReset = true;
+		Click (green.gameObject);
+		Assert.True (floor.material.color.g == 1 && floor.material.color.r == 0);
+		Assert.Equal ("0,1,0,1.0", PlayerPrefs.GetString ("preferredColor"));
+		PlayerPrefs.SetString ("tableCover", "BlueFelt");
+		Click (reset.gameObject);
+		Assert.Equal (Color.blue, floor.material.color);
+		Assert.Equal ("", PlayerPrefs.GetString ("preferredColor"));
+		floor.gameObject.active = false;
+		Assert.Contains ("no floor found!", Output (() => Click (green.gameObject)));
+	}
+
+	[Fact]
+	public void SetTableFabricCoversFloorAndSavesTheCover () {
+		Renderer floor = Cube ("Floor", 0, -4).renderer;
+		SetTableFabric leather = Cube ("leather").AddComponent<SetTableFabric> ();
+		leather.isLeather = true;
+		leather.tableBlackLeather = new Material ();
+		Click (leather.gameObject);
+		Assert.Same (leather.tableBlackLeather, floor.material);
+		Assert.Equal ("BlackLeather", PlayerPrefs.GetString ("tableCover"));
+	}
+
+	[Fact]
+	public void GUIActivateTogglesItsTarget () {
+		GUIActivate toggle = Cube ("toggle").AddComponent<GUIActivate> ();
+		toggle.targetThing = Make ("panel");
+		Click (toggle.gameObject);
+		Assert.False (toggle.targetThing.active);
+		Click (toggle.gameObject);
+		Assert.True (toggle.targetThing.active);
+	}
+
+	[Fact]
+	public void BetSliderDragShowsGrowingAmountsUpToTheWholeBank () {
+		GameObject track = Cube ("track");
+		track.transform.localScale = new Vector3 (5, 1, 1);
+		SliderThing slider = track.AddComponent<SliderThing> ();
+		slider.thumb = Make ("thumb");
+		slider.sliderAmount = Make ("amount").AddComponent<TextMesh> ();
+		slider.minT = Make ("min").AddComponent<TextMesh> ();
+		slider.maxT = Make ("max").AddComponent<TextMesh> ();
+		PlayerPrefs.SetInt ("Bank", 10000);
+		slider.reset (100);
+		Assert.Equal ("$200", slider.minT.text);
+		Assert.Equal ("$400", slider.maxT.text);
+		Assert.Equal ("$200", slider.sliderAmount.text);
+		int[] shown = new[] { 300, 380, 430 }.Select (x => {
+			Host.MoveMouse (x, 240);
+			if (x == 300)
+				Host.Press ();
+			Host.Step (0.02f);
+			return int.Parse (slider.sliderAmount.text.Substring (1));
+		}).ToArray ();
+		Assert.True (slider.dragging && shown[0] < shown[1] && shown[1] < shown[2]);
+		Assert.Equal (10000, shown[2]);
+		Host.MoveMouse (300, 400);
+		Host.Release ();
+		Host.Step (0.02f);
+		Assert.False (slider.dragging);
+	}
+}
