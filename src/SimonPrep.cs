@@ -182,6 +182,11 @@ public class SimonPrep : UnityEngine.MonoBehaviour
     
     public virtual void OnGUI()
     {
+        // While the name keyboard is open, what is typed edits the name label.
+        if (usingNameKeyboard)
+        {
+            theNameLabel.text = UnityEngine.GUI.TextField(new UnityEngine.Rect(((UnityEngine.Screen.width / 2) - 100), 20, 200, 30), theNameLabel.text);
+        }
     }
     
     public virtual void OpenKeyboard(string playername)

@@ -138,6 +138,8 @@ public class NemesisPrep : MonoBehaviour{
 	}
 
 	public virtual void OnGUI () {
+		// while the name keyboard is open, what is typed edits the name label
+		if (usingNameKeyboard) theNameLabel.text = GUI.TextField(new Rect(Screen.width/2 - 100, 20, 200, 30), theNameLabel.text);
 	}
 
 	public virtual void OpenKeyboard (string playername) {

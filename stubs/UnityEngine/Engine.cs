@@ -31,6 +31,7 @@ namespace UnityEngine {
 		internal static Dictionary<string, float> axes = new Dictionary<string, float> ();
 		internal static HashSet<KeyCode> keysUp = new HashSet<KeyCode> ();
 		public static Vector3 mousePosition { get; internal set; }
+		public static string inputString { get; internal set; } = "";
 
 		public static bool GetButtonDown (string buttonName) {
 			return buttonName == "Fire1" && fire1Down;
@@ -175,6 +176,15 @@ namespace UnityEngine {
 		}
 
 		public static void Label (Rect position, string text) {
+		}
+
+		/// <summary>
+		/// The text with this frame's typed characters added; a backspace takes the last one off.
+		/// </summary>
+		public static string TextField (Rect position, string text) {
+			foreach (char c in Input.inputString)
+				text = c == '\b' ? text.Substring (0, Math.Max (0, text.Length - 1)) : text + c;
+			return text;
 		}
 	}
 

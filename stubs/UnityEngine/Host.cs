@@ -44,6 +44,7 @@ namespace UnityEngine {
 			Input.fire1Down = Input.fire1Held = Input.fire1Up = false;
 			Input.axes.Clear ();
 			Input.mousePosition = Vector3.zero;
+			Input.inputString = "";
 			Application.loadedLevelName = "";
 			openedURL = null;
 			quit = false;
@@ -87,6 +88,7 @@ namespace UnityEngine {
 				}
 			Input.fire1Down = Input.fire1Up = false;
 			Input.keysUp.Clear ();
+			Input.inputString = "";
 		}
 
 		public static void MoveMouse (float x, float y) {
@@ -111,6 +113,13 @@ namespace UnityEngine {
 
 		public static void KeyUp (KeyCode key) {
 			Input.keysUp.Add (key);
+		}
+
+		/// <summary>
+		/// Characters typed in the next frame; "\b" is a backspace.
+		/// </summary>
+		public static void Type (string characters) {
+			Input.inputString += characters;
 		}
 
 		static List<MonoBehaviour> Behaviours () {
@@ -145,7 +154,7 @@ namespace UnityEngine {
 		/// Unity, an exception is printed and the frame goes on.
 		/// </summary>
 		internal static bool Call (MonoBehaviour target, string method) {
-			MethodInfo m = target.GetType ().GetMethod (method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null);
+			MethodInfo m = target.GetType ().GetMethod (method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, System.Type.EmptyTypes, null);
 			if (m == null)
 				return false;
 			try {

@@ -1,0 +1,44 @@
+using UnityEngine;
+using Xunit;
+
+// Jobs 15 to 17: the player's name, shown, typed on the name keyboard and saved.
+public class NameTests : Scene {
+	TextMesh label;
+
+	public NameTests () {
+		label = Make ("name").AddComponent<TextMesh> ();
+	}
+
+	CustomizeEnd Done () {
+		CustomizeEnd done = Button ("done", 0.5f, 0.2f).gameObject.AddComponent<CustomizeEnd> ();
+		done.theNameLabel = label;
+		done.it = Make ("panel");
+		done.myLevelName = "Menu";
+		return done;
+	}
+
+	[Fact]
+	public void NameFieldOpensTheKeyboardAndTypingEditsTheSavedName () {
+		MainCamera ();
+		PlayerPrefs.SetString ("PlayerName", "Bo");
+		Make ("customize").AddComponent<Customize> ().theNameLabel = label;
+		SimonPrep simon = Make ("simon").AddComponent<SimonPrep> ();
+		simon.theNameLabel = label;
+		ClickedInputField field = Cube ("field").AddComponent<ClickedInputField> ();
+		field.scoreHandler = simon;
+		field.textMesh = label;
+		Done ();
+		Host.Type ("z");
+		Frames (1);
+		Assert.Equal ("Bo", label.text);
+		Click (field.gameObject);
+		foreach (string typed in new[] { "x", "\b", "b" }) {
+			Host.Type (typed);
+			Host.Step (0.02f);
+		}
+		Assert.Equal ("Bob", label.text);
+		Click (320, 96);
+		Assert.Equal ("Bob", PlayerPrefs.GetString ("PlayerName"));
+		Assert.Equal (1, PlayerPrefs.GetInt ("DidSetName"));
+	}
+}
