@@ -41,6 +41,25 @@ public class ClickTests : Scene {
 	}
 
 	[Fact]
+	public void CardCheatTurnsThePlayersCardIntoTheSavedOneAndUsesUpACheat () {
+		Cheat cheat = Cube ("Cheat").AddComponent<Cheat> ();
+		cheat.isOldCheat = false;
+		cheat.engine = Make ("engine");
+		CardCheat trick = cheat.engine.AddComponent<CardCheat> ();
+		trick.playerCard = Cube ("card", 3).AddComponent<PlayingCard> ();
+		Click (cheat.gameObject);
+		Assert.Null (Texture (trick.playerCard));
+		PlayerPrefs.SetString ("CheatCard", "C");
+		PlayerPrefs.SetInt ("Cheat", 2);
+		Click (cheat.gameObject);
+		Assert.Equal ("67", Texture (trick.playerCard));
+		Assert.Equal (1, PlayerPrefs.GetInt ("Cheat"));
+		PlayerPrefs.SetInt ("Cheat", 0);
+		Click (cheat.gameObject);
+		Assert.Equal (0, PlayerPrefs.GetInt ("Cheat"));
+	}
+
+	[Fact]
 	public void ClickLoadLevelLoadsItsLevelAndAnEmptyNameNothing () {
 		ClickLoadLevel empty = Cube ("empty", -2).AddComponent<ClickLoadLevel> ();
 		ClickLoadLevel table = Cube ("table", 2).AddComponent<ClickLoadLevel> ();
