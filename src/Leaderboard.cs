@@ -48,8 +48,8 @@ public class Leaderboard : MonoBehaviour
 					scor = scor + ("\n");
 				}
 			}
-			scoreNames.text = scor;
-			scorePoints.text = nams;
+			scoreNames.text = nams;
+			scorePoints.text = scor;
 		}
 	}
 }
