@@ -50,9 +50,10 @@ public class Elevator : MonoBehaviour {
             horizontalPercent = Input.GetAxis("Horizontal");
             autoRotate = 0;
         }
-        // currentRotate is computed but not applied. The rotation below uses rotateSpeed alone.
         currentRotate += horizontalPercent * rotateSpeed * Time.deltaTime;
-        this.transform.Rotate(Vector3.up * (rotateSpeed * Time.deltaTime));
+        Vector3 tempRot = this.transform.eulerAngles;
+        tempRot.y = currentRotate;
+        this.transform.eulerAngles = tempRot;
         // Clamping at the end keeps y inside [minHeight, maxHeight] whatever the input. With
         // minHeight at its default 0, the range is 0 to 60.
         currentMaxHeight = Mathf.Max(currentMaxHeight, minHeight);

@@ -48,9 +48,7 @@ public class SetTableFabric : UnityEngine.MonoBehaviour
                 {
                     if (isWater)
                     {
-                        // The Water option saves the name AwesomeFelt, not Water, so reset logic
-                        // keyed on "Water" does not match it.
-                        UnityEngine.PlayerPrefs.SetString("tableCover", "AwesomeFelt");
+                        UnityEngine.PlayerPrefs.SetString("tableCover", "Water");
                         lookForFloor.renderer.material = tableSeaMaterial;
                     }
                     else

@@ -263,9 +263,8 @@ public class SliderThing : UnityEngine.MonoBehaviour
     
     public virtual float decimalZeros(float amount)
     {
-        // Values from 10 to 99 round to 10s and 100 to 999 to 10s as well, since each band returns
-        // one step lower than its digit count suggests.
-        return (amount >= 10) ? (amount >= 100) ? (amount >= 1000) ? (amount >= 10000) ? (amount >= 100000) ? (amount >= 1000000) ? (amount >= 10000000) ? 1000000 : 100000 : 10000 : 1000 : 100 : 10 : 1 : 1;
+        // The leading digit's place value: 10 to 99 gives 10, 100 to 999 gives 100.
+        return (amount >= 10) ? (amount >= 100) ? (amount >= 1000) ? (amount >= 10000) ? (amount >= 100000) ? (amount >= 1000000) ? (amount >= 10000000) ? 10000000 : 1000000 : 100000 : 10000 : 1000 : 100 : 10 : 1;
     }
     
     public virtual void xMouseUp()

@@ -121,14 +121,21 @@ public class ClickTests : Scene {
 	}
 
 	[Fact]
-	public void SetTableFabricCoversFloorAndSavesTheCover () {
+	public void SetTableFabricCoversFloorAndSavesACoverThatAColourResetKnows () {
 		Renderer floor = Cube ("Floor", 0, -4).renderer;
 		SetTableFabric leather = Cube ("leather").AddComponent<SetTableFabric> ();
-		leather.isLeather = true;
+		SetTableFabric water = Cube ("water", 2).AddComponent<SetTableFabric> ();
+		leather.isLeather = water.isWater = true;
 		leather.tableBlackLeather = new Material ();
 		Click (leather.gameObject);
 		Assert.Same (leather.tableBlackLeather, floor.material);
 		Assert.Equal ("BlackLeather", PlayerPrefs.GetString ("tableCover"));
+		water.tableSeaMaterial = new Material ();
+		Click (water.gameObject);
+		Assert.Equal ("Water", PlayerPrefs.GetString ("tableCover"));
+		Cube ("reset", -2).AddComponent<SetTableColor> ().isReset = true;
+		Click (GameObject.Find ("reset"));
+		Assert.Equal (Color.gray, floor.material.color);
 	}
 
 	[Fact]
@@ -142,7 +149,16 @@ public class ClickTests : Scene {
 	}
 
 	[Fact]
-	public void BetSliderDragShowsGrowingAmountsUpToTheWholeBank () {
+	public void BetSliderRoundsTheAmountToItsLeadingDigit () {
+		SliderThing slider = BetSlider ();
+		PlayerPrefs.SetInt ("Bank", 100000);
+		slider.resetOpen (2750);
+		Assert.Equal ("$3000", slider.sliderAmount.text);
+		slider.resetOpen (37);
+		Assert.Equal ("$40", slider.sliderAmount.text);
+	}
+
+	SliderThing BetSlider () {
 		GameObject track = Cube ("track");
 		track.transform.localScale = new Vector3 (5, 1, 1);
 		SliderThing slider = track.AddComponent<SliderThing> ();
@@ -150,6 +166,12 @@ public class ClickTests : Scene {
 		slider.sliderAmount = Make ("amount").AddComponent<TextMesh> ();
 		slider.minT = Make ("min").AddComponent<TextMesh> ();
 		slider.maxT = Make ("max").AddComponent<TextMesh> ();
+		return slider;
+	}
+
+	[Fact]
+	public void BetSliderDragShowsGrowingAmountsUpToTheWholeBank () {
+		SliderThing slider = BetSlider ();
 		PlayerPrefs.SetInt ("Bank", 10000);
 		slider.reset (100);
 		Assert.Equal ("$200", slider.minT.text);

@@ -234,10 +234,6 @@ namespace UnityEngine {
 			Translate (new Vector3 (x, y, z));
 		}
 
-		public void Rotate (Vector3 eulerAngles) {
-			localRotation = localRotation * Quaternion.Euler (eulerAngles);
-		}
-
 		public void LookAt (Vector3 worldPosition, Vector3 worldUp) {
 			rotation = Quaternion.LookRotation (worldPosition - position, worldUp);
 		}
