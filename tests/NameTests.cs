@@ -41,4 +41,36 @@ public class NameTests : Scene {
 		Assert.Equal ("Bob", PlayerPrefs.GetString ("PlayerName"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("DidSetName"));
 	}
+
+	[Fact]
+	public void CustomizeShowsTheSavedNameOrPlayer () {
+		Make ("unnamed").AddComponent<Customize> ().theNameLabel = label;
+		Host.Step (0.02f);
+		Assert.Equal ("Player", label.text);
+		PlayerPrefs.SetString ("PlayerName", "Bo");
+		Make ("named").AddComponent<Customize> ().theNameLabel = label;
+		Host.Step (0.02f);
+		Assert.Equal ("Bo", label.text);
+	}
+
+	[Fact]
+	public void CustomizeEndFadesInThenSavesHidesAndLoadsOrSkipsWhenANameIsSet () {
+		CustomizeEnd done = Done ();
+		done.continueToMainMenu = true;
+		Frames (2, 0.02f);
+		Assert.Equal (1, done.me.color.a);
+		Assert.Equal ("", Application.loadedLevelName);
+		PlayerPrefs.SetInt ("DidSetName", 1);
+		Click (done.me);
+		Assert.Equal ("", PlayerPrefs.GetString ("PlayerName", "unset"));
+		Assert.Equal (-1, PlayerPrefs.GetInt ("DidSetName", -1));
+		Assert.False (done.it.active);
+		Assert.Equal ("Menu", Application.loadedLevelName);
+		PlayerPrefs.SetInt ("DidSetName", 1);
+		CustomizeEnd again = Done ();
+		again.continueToMainMenu = true;
+		again.myLevelName = "Skipped";
+		Host.Step (0.02f);
+		Assert.Equal ("Skipped", Application.loadedLevelName);
+	}
 }

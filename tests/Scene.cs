@@ -74,6 +74,10 @@ public class Scene {
 		Host.Step (0.02f);
 	}
 
+	public static void Click (GUITexture t) {
+		Click (t.transform.position.x * Screen.width, t.transform.position.y * Screen.height);
+	}
+
 	public static void Click (GameObject g) {
 		Click (320 + g.transform.position.x * 48, 240 + g.transform.position.y * 48);
 	}
