@@ -9,12 +9,7 @@ public class ButtonTests : Scene {
 		GUITexture room = Button ("room", 0.5f, 0.5f);
 		room.gameObject.AddComponent<GoToRoom> ().levelName = "Room";
 		Host.Step (0.02f);
-		Host.MoveMouse (300, 240);
-		Host.Press ();
-		Host.Step (0.02f);
-		Host.MoveMouse (340, 240);
-		Host.Release ();
-		Host.Step (0.02f);
+		Drag (300, 240, 340, 240);
 		Assert.Equal ("", Application.loadedLevelName);
 		Click (room);
 		Assert.Equal ("Room", Application.loadedLevelName);
@@ -24,10 +19,8 @@ public class ButtonTests : Scene {
 	public void MenuButtonsQuitOpenALinkOrLoadByNameOrNumber () {
 		MainCamera ();
 		MouseDownActivator[] buttons = new MouseDownActivator[4];
-		for (int i = 0; i < 4; i++) {
+		for (int i = 0; i < 4; i++)
 			buttons[i] = Cube ("button", i * 2 - 3).AddComponent<MouseDownActivator> ();
-			buttons[i].someUrl = "";
-		}
 		buttons[0].isQuitButton = true;
 		buttons[1].someUrl = "http://example.com/";
 		buttons[2].levelString = "Options";

@@ -21,12 +21,7 @@ public class ClickTests : Scene {
 		Recorder on = Cube ("on", -2).AddComponent<Recorder> ();
 		Recorder off = Cube ("off", 2).AddComponent<Recorder> ();
 		Click (on.gameObject);
-		Host.MoveMouse (320 + 96, 240);
-		Host.Press ();
-		Host.Step (0.02f);
-		Host.MoveMouse (320, 240);
-		Host.Release ();
-		Host.Step (0.02f);
+		Drag (320 + 96, 240, 320, 240);
 		Assert.Equal ("down drag up", on.heard);
 		Assert.Equal ("down drag leave", off.heard);
 	}

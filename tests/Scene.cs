@@ -65,13 +65,19 @@ public class Scene {
 			Host.Step (frame);
 	}
 
-	// Press, then release a frame later, at a screen point; or at a world point's pixel.
-	public static void Click (float x, float y) {
+	// Fire1 down at one screen point, and up at another a frame later.
+	public static void Drag (float x, float y, float toX, float toY) {
 		Host.MoveMouse (x, y);
 		Host.Press ();
 		Host.Step (0.02f);
+		Host.MoveMouse (toX, toY);
 		Host.Release ();
 		Host.Step (0.02f);
+	}
+
+	// A press and release at a screen point, at a GUITexture or at a world point's pixel.
+	public static void Click (float x, float y) {
+		Drag (x, y, x, y);
 	}
 
 	public static void Click (GUITexture t) {

@@ -94,8 +94,8 @@ namespace UnityEngine {
 		// Ints are kept as "i" and the number, strings as "s" and the text.
 		static Dictionary<string, string> Values () {
 			if (loadedFrom != path) {
-				loadedFrom = path;
 				values = File.Exists (path) ? JsonSerializer.Deserialize<Dictionary<string, string>> (File.ReadAllText (path)) : new Dictionary<string, string> ();
+				loadedFrom = path;
 			}
 			return values;
 		}

@@ -135,9 +135,9 @@ namespace UnityEngine {
 			RaycastHit hit;
 			if (Camera.main && Physics.Raycast (Camera.main.ScreenPointToRay (Input.mousePosition), out hit))
 				hit.collider.gameObject.SendMessage ("OnMouseDown", SendMessageOptions.DontRequireReceiver);
-			foreach (GameObject g in objects.ToArray ())
-				if (g.active && g.GetComponent<GUITexture> () && g.GetComponent<GUITexture> ().HitTest (Input.mousePosition))
-					g.SendMessage ("OnMouseDown", SendMessageOptions.DontRequireReceiver);
+			foreach (GUITexture t in objects.Where (g => g.active).Select (g => g.GetComponent<GUITexture> ()).ToArray ())
+				if (t && t.HitTest (Input.mousePosition))
+					t.gameObject.SendMessage ("OnMouseDown", SendMessageOptions.DontRequireReceiver);
 		}
 
 		internal static void Schedule (MonoBehaviour target, string method, float delay, float rate) {

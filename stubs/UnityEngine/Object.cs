@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine, which is not here and is not rebuilt: the scene objects and
 // components that the game's scripts call. Host.cs does the player's part. See README.md.
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine {
 
@@ -127,8 +128,13 @@ namespace UnityEngine {
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody> (); } }
 		public Renderer renderer { get { return GetComponent<Renderer> (); } }
 
+		// As Unity's serializer does, a script's public string fields start empty, never null.
 		public T AddComponent<T> () where T : Component, new () {
-			return (T)Attach (new T ());
+			T added = new T ();
+			foreach (FieldInfo f in typeof (T).GetFields (BindingFlags.Public | BindingFlags.Instance))
+				if (f.FieldType == typeof (string) && f.GetValue (added) == null)
+					f.SetValue (added, "");
+			return (T)Attach (added);
 		}
 
 		internal Component Attach (Component c) {
