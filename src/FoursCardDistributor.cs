@@ -58,8 +58,8 @@ public class FoursCardDistributor : MonoBehaviour {
         // shown as "02:05".
         int minutes = (int)Mathf.Round((secondz / 60));
         int seconds = (secondz - (minutes * 60));
-        if (seconds < 10) str = (("0" + minutes) + ":0" + seconds);
-        else str = (("0" + minutes) + ":" + seconds);
+        if (seconds < 10) str = (((minutes < 10 ? "0" : "") + minutes) + ":0" + seconds);
+        else str = (((minutes < 10 ? "0" : "") + minutes) + ":" + seconds);
         return str;
     }
     public virtual void DealCards() {

@@ -35,6 +35,14 @@ public class SetTableColor : UnityEngine.MonoBehaviour
         }
     }
     
+    public virtual void Update()
+    {
+        if ((fadedIn != 1f))
+        {
+            this.fadeIn();
+        }
+    }
+    
     public virtual void xMouseDown()
     {
         this.goDoIt();

@@ -33,14 +33,14 @@ public class CardGameTests : Scene {
 		Assert.All (cards.Where (c => c != cards[7]), c => Assert.Equal (0, c.transform.position.z));
 	}
 
-	FoursCardDistributor Fours () {
+	FoursCardDistributor Fours (float deal = 12) {
 		FoursCardDistributor game = MainCamera ().AddComponent<FoursCardDistributor> ();
 		game.countDown = Make ("countDown").AddComponent<GUIText> ();
 		game.pickACard = Make ("pickACard");
 		game.nicelyDone = Make ("nicelyDone");
 		game.soClose = Make ("soClose");
 		game.stack = Stack ();
-		Frames (12);
+		Frames (deal);
 		return game;
 	}
 
@@ -52,7 +52,9 @@ public class CardGameTests : Scene {
 	[Fact]
 	public void FoursCountsDownHidesMatchedFoursAndWinsAfterThirteen () {
 		AudioSource winner = Make ("Winner").AddComponent<AudioSource> ();
-		FoursCardDistributor game = Fours ();
+		FoursCardDistributor game = Fours (11.4f);
+		Assert.Equal ("10:00", game.countDown.text);
+		Frames (0.6f);
 		Assert.Equal ("09:59", game.countDown.text);
 		int[][] ranks = Enumerable.Range (0, 52).GroupBy (game.specialValue).Select (g => g.ToArray ()).ToArray ();
 		Pick (ranks[0]);

@@ -104,8 +104,11 @@ public class ClickTests : Scene {
 		SetTableColor reset = Cube ("reset", 2).AddComponent<SetTableColor> ();
 		green.renderer.material.color = new Color (0, 1, 0);
 		reset.isReset = true;
+		Host.Step (0.02f);
+		Assert.Equal (0, green.me.color.a);
+		Frames (2, 0.02f);
 		Click (green.gameObject);
-		Assert.True (floor.material.color.g == 1 && floor.material.color.r == 0);
+		Assert.Equal (new Color (0, 1, 0), floor.material.color);
 		Assert.Equal ("0,1,0,1.0", PlayerPrefs.GetString ("preferredColor"));
 		PlayerPrefs.SetString ("tableCover", "BlueFelt");
 		Click (reset.gameObject);

@@ -43,6 +43,21 @@ public class NameTests : Scene {
 	}
 
 	[Fact]
+	public void InGameNameFieldOpensItsKeyboardOnAClick () {
+		MainCamera ();
+		ClickedInputFieldInGame field = Cube ("field").AddComponent<ClickedInputFieldInGame> ();
+		field.textMesh = label;
+		label.text = "Bo";
+		Host.Type ("z");
+		Frames (1);
+		Assert.Equal ("Bo", label.text);
+		Click (field.gameObject);
+		Host.Type ("b");
+		Host.Step (0.02f);
+		Assert.Equal ("Bob", label.text);
+	}
+
+	[Fact]
 	public void CustomizeShowsTheSavedNameOrPlayer () {
 		Make ("unnamed").AddComponent<Customize> ().theNameLabel = label;
 		Host.Step (0.02f);
