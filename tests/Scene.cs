@@ -92,11 +92,9 @@ public class Scene {
 	public static PlayingCard[] Cards () {
 		PlayingCard[] cards = new PlayingCard[52];
 		for (int i = 0; i < 52; i++) {
-			GameObject g = Make ("Card", i % 13 - 6, i / 13 * 2 - 3);
+			GameObject g = Cube ("Card", i % 13 - 6, i / 13 * 2 - 3);
 			g.tag = "Card";
 			g.transform.localScale = new Vector3 (0.8f, 1.5f, 0.1f);
-			g.AddComponent<Collider> ();
-			g.AddComponent<Renderer> ();
 			cards[i] = g.AddComponent<PlayingCard> ();
 		}
 		return cards;
