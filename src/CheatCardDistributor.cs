@@ -84,8 +84,8 @@ public class CheatCardDistributor : MonoBehaviour {
 	}
 	
 	public  void Update () {	
-		// Clicks are ignored until all cards have been dealt.
-		if( !ready )
+		// Clicks are ignored until all cards have been dealt, and once a card has been chosen.
+		if( !ready || done )
 			return;
 		
 		GameObject go = null;

@@ -87,20 +87,22 @@ public class ChipStack : MonoBehaviour {
 		GameObject go = GameObject.Find ("ThePot");
 		
 		GameObject ao = GameObject.Find( "SoundEffects1" );
+		// When the object is not found this only prints, and that sound stays unset.
 		if( !ao  )
 			print( "Can't find SoundEffects1 audio source" );
-		// When the object is not found this only prints, and the next line still reads its
-		// transform.
+		else
 		stackChips1 = (AudioSource)ao.transform.GetComponent("AudioSource");
   
 		ao = GameObject.Find( "SoundEffects2" );
 		if( !ao  )
 			print( "Can't find SoundEffects2 audio source" );
+		else
 		stackChips2 = (AudioSource)ao.transform.GetComponent("AudioSource");
   
 		ao = GameObject.Find( "SoundEffects3" );
 		if( !ao  )
 			print( "Can't find SoundEffects3 audio source" );
+		else
 		stackChips3 = (AudioSource)ao.transform.GetComponent("AudioSource");
 		
 		if( go )
@@ -214,7 +216,7 @@ public class ChipStack : MonoBehaviour {
 		int remainder = 0;
 		int treadyChips = 0;
 		int i = 0;
-		int subCounter = 0;
+		float subCounter = 0;
 		// 1,000,000s
 		treadyChips = amountOfChips / 1000000;
 		remainder = amountOfChips;
@@ -225,9 +227,7 @@ public class ChipStack : MonoBehaviour {
 						Invoke ("build1Mx", 0.1f * subCounter);
 					else
 						Invoke ("build1M", 0.1f * subCounter);
-					// The delay counter is an int, so a fractional timerLag is cut off each step
-					// and a lag below 1 never advances it.
-					subCounter = (int)(subCounter + timerLag);
+					subCounter = subCounter + timerLag;
 				}
 				// When a prefab is missing the whole amount falls through to the next smaller
 				// chip.
@@ -244,12 +244,12 @@ public class ChipStack : MonoBehaviour {
 						Invoke ("build100kx", 0.1f * subCounter);
 					else
 						Invoke ("build100k", 0.1f * subCounter);
-					subCounter = (int)(subCounter + timerLag);
+					subCounter = subCounter + timerLag;
 				}
 				remainder = amountOfChips % 100000;
 			}
 		} else
-			remainder = amountOfChips;
+			remainder = MillionBucks ? amountOfChips % 1000000 : amountOfChips;
 		// 10,000s
 		treadyChips = remainder / 10000;
 		if( treadyChips > 0 ) {
@@ -258,7 +258,7 @@ public class ChipStack : MonoBehaviour {
 						Invoke ("build10kx", 0.1f * subCounter);
 					else
 				Invoke ("build10k", 0.1f * subCounter);
-				subCounter = (int)(subCounter + timerLag);
+				subCounter = subCounter + timerLag;
 			}
 			// The remainder is taken from the full amount again, which gives the same result as
 			// the running remainder because each divisor goes evenly into the one above it.
@@ -272,7 +272,7 @@ public class ChipStack : MonoBehaviour {
 						Invoke ("build1kx", 0.1f * subCounter);
 					else
 				Invoke ("build1k", 0.1f * subCounter);
-				subCounter = (int)(subCounter + timerLag);
+				subCounter = subCounter + timerLag;
 			}
 			remainder = amountOfChips % 1000;
 		}
@@ -284,7 +284,7 @@ public class ChipStack : MonoBehaviour {
 						Invoke ("build100x", 0.1f * subCounter);
 					else
 				Invoke ("build100", 0.1f * subCounter);
-				subCounter = (int)(subCounter + timerLag);
+				subCounter = subCounter + timerLag;
 			}
 			remainder = amountOfChips % 100;
 		}
@@ -296,7 +296,7 @@ public class ChipStack : MonoBehaviour {
 						Invoke ("build25x", 0.1f * subCounter);
 					else
 				Invoke ("build25", 0.1f * subCounter);
-				subCounter = (int)(subCounter + timerLag);
+				subCounter = subCounter + timerLag;
 			}
 			// 25 does not go into 100 evenly with the 5s below it in the same way, so from here
 			// the running remainder is used.
@@ -310,7 +310,7 @@ public class ChipStack : MonoBehaviour {
 						Invoke ("build5x", 0.1f * subCounter);
 					else
 				Invoke ("build5", 0.1f * subCounter);
-				subCounter = (int)(subCounter + timerLag);
+				subCounter = subCounter + timerLag;
 			}
 			remainder %= 5;
 		}
@@ -322,7 +322,7 @@ public class ChipStack : MonoBehaviour {
 						Invoke ("buildOnex", 0.1f * subCounter);
 					else
 				Invoke ("buildOne", 0.1f * subCounter);
-				subCounter = (int)(subCounter + timerLag);
+				subCounter = subCounter + timerLag;
 			}
 		}
 		
@@ -332,9 +332,9 @@ public class ChipStack : MonoBehaviour {
 			int soundToPlay = Random.Range (0, 4);
 			if( soundToPlay == 1 )
 				stackChips1.Play();
-			else if( soundToPlay == 2 )
+			else if( soundToPlay == 2 && stackChips2 )
 				stackChips2.Play();
-			else if( soundToPlay == 3 )
+			else if( soundToPlay == 3 && stackChips3 )
 				stackChips3.Play();
 		}
 	}

@@ -39,9 +39,8 @@ public class Flipper : MonoBehaviour {
                 this.transform.rotation = Quaternion.Slerp(startRotation, (startRotation * Quaternion.Euler(0, 0, 180)), Mathf.Clamp((animationSpeed * (Time.time - startTime)), beginningValue, endingValue));
             else
                 this.transform.rotation = Quaternion.Slerp((startRotation * Quaternion.Euler(0, 0, 180)), startRotation, Mathf.Clamp((animationSpeed * (Time.time - startTime)), beginningValue, endingValue));
-            // This stops 1 s after startTime whatever the speed. At speeds below 1 the turn stops
-            // before it completes, e.g. 0.5 stops at halfway.
-            if (Time.time - startTime > 1.0F) {
+            // This stops once the turn is complete, 1 / animationSpeed seconds after startTime.
+            if (animationSpeed * (Time.time - startTime) > 1.0F) {
                 flipDirection = 0;
                 this.CancelInvoke();
             }

@@ -168,7 +168,10 @@ public class FoursCardDistributor : MonoBehaviour {
                 countDown.text = formattedTime(countDownTime);
             }
         }
-        else tooBad();
+        else {
+            if (!done) tooBad();
+            return;
+        }
         GameObject thisCard = null;
         PlayingCard myPlayingCard = null;
         if (((bool)Input.GetButtonDown("Fire1"))) {

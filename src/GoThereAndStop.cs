@@ -42,7 +42,7 @@ public class GoThereAndStop : MonoBehaviour
 			actualDistanceToTarget = distanceTo(myTarget);
 		
 			if (!(actualDistanceToTarget <= stopDistance))
-				transform.Translate((myTarget.transform.position - baseLocation)/10 * speed);
+				transform.position = Vector3.MoveTowards(transform.position, myTarget.transform.position, ((myTarget.transform.position - baseLocation)/10 * speed).magnitude);
 			else
 				myTarget = null;
 		}

@@ -56,7 +56,7 @@ public class Slider : UnityEngine.MonoBehaviour
     
     public virtual void Update()
     {
-        if ((thisLevel != newLevel))
+        if ((thisLevel != newLevel) || (UnityEngine.Mathf.Abs((this.transform.position.x - this.targetX)) >= 0.01f))
         {
             // Each frame covers a quarter of the remaining gap, so motion slows down near the
             // target.
@@ -64,7 +64,7 @@ public class Slider : UnityEngine.MonoBehaviour
             UnityEngine.Vector3 tempVector = this.transform.position;
             tempVector.x = tempVar;
             this.transform.position = tempVector;
-            // thisLevel only catches up once within 0.01 units, which stops further moves.
+            // thisLevel catches up once within 0.01 units; moves stop when it has and x is there.
             if ((UnityEngine.Mathf.Abs((this.transform.position.x - this.targetX)) < 0.01f))
             {
                 thisLevel = newLevel;

@@ -218,12 +218,13 @@ public class SliderThing : UnityEngine.MonoBehaviour
                 {
                     getDollarAmount = allInBalance;
                     // Using the bank itself as the rounding unit makes the rounding below return
-                    // the bank unchanged; a bank of zero would divide zero by zero.
-                    decimalZeros = allInBalance;
+                    // the bank unchanged; a bank of zero uses 1, so zero is not divided by zero.
+                    decimalZeros = UnityEngine.Mathf.Max(1f, allInBalance);
                 }
             }
-            // Rounds to the leading digit's place value, e.g. 2,750 over 1000 gives 3,000.
-            float finalRoundVersion = (UnityEngine.Mathf.Round((getDollarAmount / decimalZeros)) * decimalZeros);
+            // Rounds to the leading digit's place value, e.g. 2,750 over 1000 gives 3,000, but never
+            // above the bank.
+            float finalRoundVersion = UnityEngine.Mathf.Min(allInBalance, (UnityEngine.Mathf.Round((getDollarAmount / decimalZeros)) * decimalZeros));
             sliderAmount.text = ((RuntimeServices.op_Addition("$", finalRoundVersion) as string) as string);
             int midLocation = ((UnityEngine.Screen.width / 2) - (distanceBetween / 2));
             // The thumb moves locally from 2.5 at 0% to -2.5 at 100%, so the right side of this

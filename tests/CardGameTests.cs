@@ -28,6 +28,9 @@ public class CardGameTests : Scene {
 		Assert.Equal (1.2f, cards[7].transform.localScale.x, 3);
 		Assert.Equal (letter, PlayerPrefs.GetString ("CheatCard"));
 		Assert.True (trick.nicelyDone.active && trick.returnToMainMenu.active && !trick.pickACard.active);
+		Click (cards[8].gameObject);
+		Assert.Equal (letter, PlayerPrefs.GetString ("CheatCard"));
+		Assert.Equal (0.8f, cards[8].transform.localScale.x, 3);
 		Frames (7);
 		Assert.Equal (-1, cards[7].transform.position.z);
 		Assert.All (cards.Where (c => c != cards[7]), c => Assert.Equal (0, c.transform.position.z));
@@ -96,5 +99,7 @@ public class CardGameTests : Scene {
 		Frames (540, 1);
 		Assert.True (game.soClose.active && !game.pickACard.active);
 		Assert.Equal ("--:--", game.countDown.text);
+		Pick (0);
+		Assert.Null (Texture (cards[0]));
 	}
 }

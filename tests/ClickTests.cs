@@ -90,6 +90,10 @@ public class ClickTests : Scene {
 		next.slider = back.slider = slider;
 		Click (next.gameObject);
 		Assert.Equal ("2/8", slider.andWhichPage.text);
+		Frames (3);
+		Assert.Equal (-10, slider.transform.position.x, 1);
+		Click (back.gameObject);
+		Click (next.gameObject);
 		Frames (2);
 		Assert.Equal (-10, slider.transform.position.x, 1);
 		Click (back.gameObject);
@@ -154,6 +158,11 @@ public class ClickTests : Scene {
 		Assert.Equal ("$3000", slider.sliderAmount.text);
 		slider.resetOpen (37);
 		Assert.Equal ("$40", slider.sliderAmount.text);
+		PlayerPrefs.SetInt ("Bank", 2900);
+		slider.reset (50);
+		for (int i = 0; i < 19; i++)
+			slider.increase ();
+		Assert.Equal ("$2900", slider.sliderAmount.text);
 	}
 
 	SliderThing BetSlider () {

@@ -43,6 +43,14 @@ public class MotionTests : Scene {
 		Frames (2);
 		Assert.Null (mover.myTarget);
 		Assert.True (mover.distanceTo (target) <= 5 && mover.transform.position.x > 10);
+		mover.transform.position = Vector3.zero;
+		mover.transform.rotation = Quaternion.Euler (0, 90, 0);
+		target.transform.position = new Vector3 (100, 0, 0);
+		mover.speed = 6;
+		mover.setTarget (target);
+		Frames (1);
+		Assert.Null (mover.myTarget);
+		Assert.True (mover.distanceTo (target) <= 5);
 	}
 
 	[Fact]
@@ -55,6 +63,10 @@ public class MotionTests : Scene {
 		card.flipBack ();
 		Frames (1.5f);
 		Assert.True (Vector3.Distance (card.transform.right, Vector3.right) < 0.001f);
+		card.animationSpeed = 0.5f;
+		card.flipForward ();
+		Frames (3);
+		Assert.True (Vector3.Distance (card.transform.right, new Vector3 (-1, 0, 0)) < 0.001f);
 	}
 
 	[Fact]

@@ -41,6 +41,11 @@ namespace UnityEngine {
 			return new Vector3 (a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 		}
 
+		public static Vector3 MoveTowards (Vector3 current, Vector3 target, float maxDistanceDelta) {
+			Vector3 d = target - current;
+			return d.magnitude <= maxDistanceDelta ? target : current + d / d.magnitude * maxDistanceDelta;
+		}
+
 		public static Vector3 Scale (Vector3 a, Vector3 b) {
 			return new Vector3 (a.x * b.x, a.y * b.y, a.z * b.z);
 		}
