@@ -248,8 +248,7 @@ public class ChipStack : MonoBehaviour {
 				}
 				remainder = amountOfChips % 100000;
 			}
-		} else
-			remainder = MillionBucks ? amountOfChips % 1000000 : amountOfChips;
+		}
 		// 10,000s
 		treadyChips = remainder / 10000;
 		if( treadyChips > 0 ) {
