@@ -1,5 +1,4 @@
 using System;
-using UnityScript.Lang;
 
 /// <summary>
 /// Clicking this texture saves its card back as the player's choice and repaints every card back

@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 /// <summary>
 /// Tints the Floor object with this object's material colour, or with the colour for the saved
@@ -58,7 +56,7 @@ public class SetTableColor : UnityEngine.MonoBehaviour
             if (isReset)
             {
                 string getColor = UnityEngine.PlayerPrefs.GetString("tableCover");
-                UnityEngine.MonoBehaviour.print(RuntimeServices.op_Addition("tableCover is ", getColor));
+                UnityEngine.MonoBehaviour.print("tableCover is " + getColor);
                 // A tableCover name not listed below, such as one of the fabric names, leaves the
                 // floor colour unchanged.
                 if ((getColor == "GreenFelt"))
@@ -140,7 +138,7 @@ public class SetTableColor : UnityEngine.MonoBehaviour
                     lookForFloor.renderer.material.color = me.color;
                     // Stored as "r,g,b,1.0", so pure green is saved as "0,1,0,1.0" with alpha
                     // forced to 1.
-                    UnityEngine.PlayerPrefs.SetString("preferredColor", (RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(me.color.r, ","), me.color.g), ","), me.color.b), ",1.0") as string));
+                    UnityEngine.PlayerPrefs.SetString("preferredColor", me.color.r + "," + me.color.g + "," + me.color.b + ",1.0");
                 }
             }
         }

@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [Serializable]
 public class ShowBankAmountInMyHead : UnityEngine.MonoBehaviour
@@ -10,7 +8,7 @@ public class ShowBankAmountInMyHead : UnityEngine.MonoBehaviour
         int getYourBankAmount = UnityEngine.PlayerPrefs.GetInt("Bank", 0);
         UnityEngine.GUIText me = (UnityEngine.GUIText)this.gameObject.GetComponent("GUIText");
         // The bank is shown with thousands separators, so 1234567 becomes "$1,234,567".
-        me.text = (RuntimeServices.op_Addition("$", this.dollars((RuntimeServices.op_Addition("", getYourBankAmount) as string))) as string);
+        me.text = "$" + this.dollars(getYourBankAmount.ToString());
         GameCenterBinding.reportScore(getYourBankAmount, "YOUR_LEADERBOARD_ID");
     }
     
@@ -29,10 +27,10 @@ public class ShowBankAmountInMyHead : UnityEngine.MonoBehaviour
             if ((sinceLastComma == 3))
             {
                 sinceLastComma = 0;
-                parsedString = (RuntimeServices.op_Addition(",", parsedString) as string);
+                parsedString = "," + parsedString;
             }
             sinceLastComma++;
-            parsedString = (RuntimeServices.op_Addition(input.Substring((input.Length - 1 - index), 1), parsedString) as string);
+            parsedString = input.Substring((input.Length - 1 - index), 1) + parsedString;
         }
         return parsedString;
     }

@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 /// <summary>
 /// Shows the table name with either its bet limits or its bonus, read from values SimonPrep saves
@@ -25,13 +23,13 @@ public class ShowLimitsInMyHead : UnityEngine.MonoBehaviour
             int smB = UnityEngine.PlayerPrefs.GetInt("smallBet", 500);
             UnityEngine.TextMesh me = (UnityEngine.TextMesh)this.gameObject.GetComponent("TextMesh");
             // The big limit is always shown as twice the small bet, not the stored bigBet.
-            me.text = (RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(tName, "\n$"), this.dollars((RuntimeServices.op_Addition("", smB) as string))), " / $"), this.dollars((RuntimeServices.op_Addition("", (smB * 2)) as string))) as string);
+            me.text = tName + "\n$" + this.dollars(smB.ToString()) + " / $" + this.dollars((smB * 2).ToString());
         }
         else
         {
             UnityEngine.TextMesh me = (UnityEngine.TextMesh)this.gameObject.GetComponent("TextMesh");
             int bon = UnityEngine.PlayerPrefs.GetInt("bonus", 0);
-            me.text = (RuntimeServices.op_Addition(RuntimeServices.op_Addition(tName, "\n Bonus: $"), this.dollars((RuntimeServices.op_Addition("", bon) as string))) as string);
+            me.text = tName + "\n Bonus: $" + this.dollars(bon.ToString());
         }
     }
     
@@ -49,10 +47,10 @@ public class ShowLimitsInMyHead : UnityEngine.MonoBehaviour
             if ((sinceLastComma == 3))
             {
                 sinceLastComma = 0;
-                parsedString = (RuntimeServices.op_Addition(",", parsedString) as string);
+                parsedString = "," + parsedString;
             }
             sinceLastComma++;
-            parsedString = (RuntimeServices.op_Addition(input.Substring((input.Length - 1 - index), 1), parsedString) as string);
+            parsedString = input.Substring((input.Length - 1 - index), 1) + parsedString;
         }
         return parsedString;
     }

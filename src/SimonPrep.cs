@@ -1,5 +1,4 @@
 using System;
-using UnityScript.Lang;
 
 /// <summary>
 /// Table button that saves this table's settings and seat state, then loads myLevelName; it needs

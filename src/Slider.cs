@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 /// <summary>
 /// Pages a menu by easing its x position so page n sits at startLocationX minus n times
@@ -44,7 +42,7 @@ public class Slider : UnityEngine.MonoBehaviour
         {
             // Pages are zero-based internally and shown one-based, e.g. "1/8".
             int lookaLevel = (newLevel + 1);
-            andWhichPage.text = (RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("", lookaLevel), "/"), maxLevel) as string);
+            andWhichPage.text = lookaLevel + "/" + maxLevel;
         }
     }
     

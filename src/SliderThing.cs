@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 /// <summary>
 /// Bet slider: the left 60% of the track runs from minBet to doubleBet, the rest from doubleBet up
@@ -77,7 +75,7 @@ public class SliderThing : UnityEngine.MonoBehaviour
             this.setDoubleBet();
             this.setMaxBet();
             percentage = 0.0f;
-            sliderAmount.text = (RuntimeServices.op_Addition("$", minBet) as string);
+            sliderAmount.text = "$" + minBet;
             // Making oldPercentage differ from percentage forces the next call to redraw the
             // amount and thumb.
             oldPercentage = 1.0f;
@@ -101,7 +99,7 @@ public class SliderThing : UnityEngine.MonoBehaviour
             this.setMaxBet();
             percentage = 0.0f;
             oldPercentage = 1.0f;
-            sliderAmount.text = (RuntimeServices.op_Addition("$", minBet) as string);
+            sliderAmount.text = "$" + minBet;
             this.setLocationAndCalculateBasedOnPercentage(0.0f);
         }
     }
@@ -111,7 +109,7 @@ public class SliderThing : UnityEngine.MonoBehaviour
         int yourCurrentBankAmount = UnityEngine.PlayerPrefs.GetInt("Bank", 0);
         // For opening bets the minimum is the table bet, capped at what the player has.
         this.minBet = UnityEngine.Mathf.Min(yourCurrentBankAmount, currentBet);
-        minT.text = (RuntimeServices.op_Addition("$", minBet) as string);
+        minT.text = "$" + minBet;
     }
     
     public virtual void setMinBet()
@@ -119,7 +117,7 @@ public class SliderThing : UnityEngine.MonoBehaviour
         int yourCurrentBankAmount = UnityEngine.PlayerPrefs.GetInt("Bank", 0);
         // uses two times to double!
         this.minBet = UnityEngine.Mathf.Min(yourCurrentBankAmount, (currentBet * 2));
-        minT.text = (RuntimeServices.op_Addition("$", minBet) as string);
+        minT.text = "$" + minBet;
     }
     
     public virtual void setDoubleOpenBet()
@@ -127,7 +125,7 @@ public class SliderThing : UnityEngine.MonoBehaviour
         int yourCurrentBankAmount = UnityEngine.PlayerPrefs.GetInt("Bank", 0);
         // uses two times to double!
         this.doubleBet = UnityEngine.Mathf.Min(yourCurrentBankAmount, (currentBet * 2));
-        maxT.text = (RuntimeServices.op_Addition("$", doubleBet) as string);
+        maxT.text = "$" + doubleBet;
     }
     
     public virtual void setDoubleBet()
@@ -135,7 +133,7 @@ public class SliderThing : UnityEngine.MonoBehaviour
         int yourCurrentBankAmount = UnityEngine.PlayerPrefs.GetInt("Bank", 0);
         // The upper bracket for a doubled round is four times the bet, again capped by the bank.
         this.doubleBet = UnityEngine.Mathf.Min(yourCurrentBankAmount, (currentBet * 4));
-        maxT.text = (RuntimeServices.op_Addition("$", doubleBet) as string);
+        maxT.text = "$" + doubleBet;
     }
     
     public virtual void setMaxBet()
@@ -152,7 +150,7 @@ public class SliderThing : UnityEngine.MonoBehaviour
             // xOffset is recorded but the drag code positions the thumb from the percentage
             // instead.
             xOffset = (thumb.transform.position.x - UnityEngine.Input.mousePosition.x);
-            UnityEngine.MonoBehaviour.print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("xOffset is ", xOffset), " and "), UnityEngine.Time.time));
+            UnityEngine.MonoBehaviour.print("xOffset is " + xOffset + " and " + UnityEngine.Time.time);
         }
     }
     
@@ -225,12 +223,12 @@ public class SliderThing : UnityEngine.MonoBehaviour
             // Rounds to the leading digit's place value, e.g. 2,750 over 1000 gives 3,000, but never
             // above the bank.
             float finalRoundVersion = UnityEngine.Mathf.Min(allInBalance, (UnityEngine.Mathf.Round((getDollarAmount / decimalZeros)) * decimalZeros));
-            sliderAmount.text = ((RuntimeServices.op_Addition("$", finalRoundVersion) as string) as string);
+            sliderAmount.text = "$" + finalRoundVersion;
             int midLocation = ((UnityEngine.Screen.width / 2) - (distanceBetween / 2));
             // The thumb moves locally from 2.5 at 0% to -2.5 at 100%, so the right side of this
             // track is the low end.
             lefties = (-((percentage * 5) - 2.5f));
-            UnityEngine.MonoBehaviour.print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("percentage is ", percentage), " and lefties is "), lefties));
+            UnityEngine.MonoBehaviour.print("percentage is " + percentage + " and lefties is " + lefties);
             float tempVar = lefties;
             UnityEngine.Vector3 tempVector = thumb.transform.localPosition;
             tempVector.x = tempVar;
