@@ -96,7 +96,7 @@ public class CheatCardDistributor : MonoBehaviour {
 			
 			for (int i = 0; i < allCards.Length; i++) {
 				go = allCards [i];
-				Collider someCollider = go.gameObject.collider;
+				Collider someCollider = go.collider;
 				if( someCollider ) {
 					if( someCollider.bounds.IntersectRay (ray) ) {
 						pc = (PlayingCard)go.GetComponent("PlayingCard");

@@ -68,7 +68,6 @@ public class ChipStack : MonoBehaviour {
 	}
 	
 	public  void splitPot (int[] amountEach, Vector3[] where) {
-		GameObject go = GameObject.Find("ThePot");
 		for( int i = 0; i < where.Length; i++ ) {
 
 			// Each split share gets its own chips, all thrown from this stack toward its target
@@ -124,9 +123,7 @@ public class ChipStack : MonoBehaviour {
 	/// nothing.
 	/// </summary>
 	public  GameObject[] addChipsNow (int amountOfChips) {
-		int numberOfChips = 0;
-		int remainder = 0;
-		int treadyChips = amountOfChips / 10000;
+		int treadyChips;
 		int tambAmt = amountOfChips;
 		GameObject[] ourCreations;
 		UnityScript.Lang.Array tempCreations = new UnityScript.Lang.Array();

@@ -25,9 +25,9 @@ public class CustomizeEnd : MonoBehaviour {
                 Application.LoadLevel(myLevelName);
             }
         }
-        me = ((GUITexture)(((Component)this.transform as Component).GetComponent("GUITexture")));
+        me = (GUITexture)this.transform.GetComponent("GUITexture");
         // Without a GUITexture there is no fade and no click handling.
-        if (me as UnityEngine.Object) {
+        if (me) {
             originalRect = me.pixelInset;
             Color tempColor = me.color;
             // Starts fully transparent; fadeIn raises the alpha after fadeInDelay seconds.
@@ -39,11 +39,11 @@ public class CustomizeEnd : MonoBehaviour {
     public virtual void xMouseDown() {
         // Shrinks by 10% from the original rect. For example, a 200x50 inset loses 20x5, so x
         // moves by 10 and y by 2.5.
-        if (me as UnityEngine.Object)
+        if (me)
             me.pixelInset = this.InsetRect(originalRect, (me.pixelInset.width - me.pixelInset.width * 0.9F), (me.pixelInset.height - me.pixelInset.height * 0.9F));
     }
     public virtual void xMouseUp() {
-        if (me as UnityEngine.Object)
+        if (me)
             me.pixelInset = originalRect;
         this.goDoIt();
     }
@@ -67,8 +67,8 @@ public class CustomizeEnd : MonoBehaviour {
     /// Negative amounts grow the rect.
     /// </summary>
     public virtual Rect InsetRect(Rect r, float amountX, float amountY) {
-        r.x += (amountX / (float)2);
-        r.y += (amountY / (float)2);
+        r.x += (amountX / 2);
+        r.y += (amountY / 2);
         r.width -= amountX;
         r.height -= amountY;
         return r;
@@ -90,15 +90,15 @@ public class CustomizeEnd : MonoBehaviour {
         }
     }
     public virtual void Update() {
-        if (me as UnityEngine.Object) {
+        if (me) {
             if (fadedIn != 1.0F)
                 fadeIn();
             // Both down and up must hit the texture. Releasing elsewhere leaves the button shrunk
             // and does not save.
-            if (((bool)Input.GetButtonDown("Fire1")) && me.HitTest(Input.mousePosition)) {
+            if (Input.GetButtonDown("Fire1") && me.HitTest(Input.mousePosition)) {
                 this.xMouseDown();
             }
-            if (((bool)Input.GetButtonUp("Fire1")) && me.HitTest(Input.mousePosition)) {
+            if (Input.GetButtonUp("Fire1") && me.HitTest(Input.mousePosition)) {
                 this.xMouseUp();
             }
         }

@@ -10,7 +10,7 @@ public class Elevator : MonoBehaviour {
     public float minHeight;
     public float autoBob;
     public bool letKeyboardOverride;
-    private object currentFrame;
+    private int currentFrame = -1;
     public Elevator() {
         dollySpeed = 0.5F;
         riseSpeed = 0.5F;
@@ -18,9 +18,8 @@ public class Elevator : MonoBehaviour {
         autoBob = 1;
     }
     public virtual void Update() {
-        // Guards against running twice in one frame. The frame count is boxed, so Equals compares
-        // the values.
-        if (object.Equals(currentFrame, Time.frameCount))
+        // Guards against running twice in one frame.
+        if (currentFrame == Time.frameCount)
             return;
         currentFrame = Time.frameCount;
         // Despite its name, this is the working height, starting from the current y.
@@ -58,9 +57,8 @@ public class Elevator : MonoBehaviour {
         // minHeight at its default 0, the range is 0 to 60.
         currentMaxHeight = Mathf.Max(currentMaxHeight, minHeight);
         currentMaxHeight = Mathf.Min(currentMaxHeight, maxHeight);
-        float newY = currentMaxHeight;
         Vector3 tempPos = this.transform.position;
-        tempPos.y = newY;
+        tempPos.y = currentMaxHeight;
         this.transform.position = tempPos;
     }
     public virtual void Main() {

@@ -10,7 +10,7 @@ public class FadeOut : MonoBehaviour {
         this.waitHowLong = 10;
     }
     public virtual void Start() {
-        me = ((GUITexture)(((Component)this.transform as Component).GetComponent("GUITexture")));
+        me = (GUITexture)this.transform.GetComponent("GUITexture");
         this.Invoke("startFadeOut", this.waitHowLong);
     }
     public virtual void OnMouseDown() {
@@ -22,8 +22,8 @@ public class FadeOut : MonoBehaviour {
         }
     }
     public virtual Rect InsetRect(Rect r, float amountX, float amountY) {
-        r.x += (amountX / (float)2);
-        r.y += (amountY / (float)2);
+        r.x += (amountX / 2);
+        r.y += (amountY / 2);
         r.width -= amountX;
         r.height -= amountY;
         return r;

@@ -54,9 +54,8 @@ public class FoursCardDistributor : MonoBehaviour {
     }
     public virtual string formattedTime(int secondz) {
         string str = null;
-        // Integer division already floors, so Round changes nothing. For 125, that gives 2 and 5,
-        // shown as "02:05".
-        int minutes = (int)Mathf.Round((secondz / 60));
+        // For 125, that gives 2 and 5, shown as "02:05".
+        int minutes = (secondz / 60);
         int seconds = (secondz - (minutes * 60));
         if (seconds < 10) str = (((minutes < 10 ? "0" : "") + minutes) + ":0" + seconds);
         else str = (((minutes < 10 ? "0" : "") + minutes) + ":" + seconds);
@@ -72,7 +71,7 @@ public class FoursCardDistributor : MonoBehaviour {
             ready = true;
             // Deadline = now + 600 s, in scaled-time seconds. countDownTime stays 59 just to keep
             // Update's > 0 check passing until it is recomputed.
-            startTime = (((int)600) + (int)Mathf.Round((Time.time / Time.timeScale)));
+            startTime = (600 + (int)Mathf.Round((Time.time / Time.timeScale)));
             countDownTime = 59;
             this.CancelInvoke();
         }
@@ -126,9 +125,9 @@ public class FoursCardDistributor : MonoBehaviour {
         nicelyDone.SetActiveRecursively(true);
         GameObject thisObj = GameObject.Find("Winner");
         AudioSource myASource;
-        if (thisObj as UnityEngine.Object) {
+        if (thisObj) {
             myASource = ((AudioSource)(thisObj.GetComponent("AudioSource")));
-            if (myASource as UnityEngine.Object)
+            if (myASource)
                 myASource.Play();
         }
         pickACard.SetActiveRecursively(false);
@@ -164,7 +163,7 @@ public class FoursCardDistributor : MonoBehaviour {
         if (paused) return;
         if (countDownTime > 0) {
             if (!done) {
-                countDownTime = (((int)startTime) - (int)Mathf.Round((Time.time / Time.timeScale)));
+                countDownTime = (startTime - (int)Mathf.Round((Time.time / Time.timeScale)));
                 countDown.text = formattedTime(countDownTime);
             }
         }
@@ -174,12 +173,12 @@ public class FoursCardDistributor : MonoBehaviour {
         }
         GameObject thisCard = null;
         PlayingCard myPlayingCard = null;
-        if (((bool)Input.GetButtonDown("Fire1"))) {
+        if (Input.GetButtonDown("Fire1")) {
             Ray ray = this.camera.ScreenPointToRay(Input.mousePosition);
             for (int i = 0; i < allCards.Length; i++) {
                 thisCard = allCards[i];
-                Collider coll = thisCard.gameObject.collider;
-                if (coll as UnityEngine.Object) {
+                Collider coll = thisCard.collider;
+                if (coll) {
                     if (coll.bounds.IntersectRay(ray)) {
                         // Ignores clicks while four cards are waiting for HideCards or ResetCards.
                         if (selectedCard4 != -1)
@@ -223,214 +222,212 @@ public class FoursCardDistributor : MonoBehaviour {
     /// (0,0).
     /// </summary>
     public virtual Vector3 CharToPlayingCard(string c) {
-        Vector3 returnVal;
-        returnVal = new Vector3();
-        string val = c;
-        if (val == "A") {
+        Vector3 returnVal = new Vector3();
+        if (c == "A") {
             returnVal.x = 2;
             returnVal.y = 1;
         }
-        else if (val == "B") {
+        else if (c == "B") {
             returnVal.x = 3;
             returnVal.y = 1;
         }
-        else if (val == "C") {
+        else if (c == "C") {
             returnVal.x = 4;
             returnVal.y = 1;
         }
-        else if (val == "D") {
+        else if (c == "D") {
             returnVal.x = 5;
             returnVal.y = 1;
         }
-        else if (val == "E") {
+        else if (c == "E") {
             returnVal.x = 6;
             returnVal.y = 1;
         }
-        else if (val == "F") {
+        else if (c == "F") {
             returnVal.x = 7;
             returnVal.y = 1;
         }
-        else if (val == "G") {
+        else if (c == "G") {
             returnVal.x = 8;
             returnVal.y = 1;
         }
-        else if (val == "H") {
+        else if (c == "H") {
             returnVal.x = 9;
             returnVal.y = 1;
         }
-        else if (val == "I") {
+        else if (c == "I") {
             returnVal.x = 10;
             returnVal.y = 1;
         }
-        else if (val == "J") {
+        else if (c == "J") {
             returnVal.x = 11;
             returnVal.y = 1;
         }
-        else if (val == "K") {
+        else if (c == "K") {
             returnVal.x = 12;
             returnVal.y = 1;
         }
-        else if (val == "L") {
+        else if (c == "L") {
             returnVal.x = 13;
             returnVal.y = 1;
         }
-        else if (val == "M") {
+        else if (c == "M") {
             returnVal.x = 14;
             returnVal.y = 1;
         }
-        else if (val == "N") {
+        else if (c == "N") {
             returnVal.x = 2;
             returnVal.y = 2;
         }
-        else if (val == "O") {
+        else if (c == "O") {
             returnVal.x = 3;
             returnVal.y = 2;
         }
-        else if (val == "P") {
+        else if (c == "P") {
             returnVal.x = 4;
             returnVal.y = 2;
         }
-        else if (val == "Q") {
+        else if (c == "Q") {
             returnVal.x = 5;
             returnVal.y = 2;
         }
-        else if (val == "R") {
+        else if (c == "R") {
             returnVal.x = 6;
             returnVal.y = 2;
         }
-        else if (val == "S") {
+        else if (c == "S") {
             returnVal.x = 7;
             returnVal.y = 2;
         }
-        else if (val == "T") {
+        else if (c == "T") {
             returnVal.x = 8;
             returnVal.y = 2;
         }
-        else if (val == "U") {
+        else if (c == "U") {
             returnVal.x = 9;
             returnVal.y = 2;
         }
-        else if (val == "V") {
+        else if (c == "V") {
             returnVal.x = 10;
             returnVal.y = 2;
         }
-        else if (val == "W") {
+        else if (c == "W") {
             returnVal.x = 11;
             returnVal.y = 2;
         }
-        else if (val == "X") {
+        else if (c == "X") {
             returnVal.x = 12;
             returnVal.y = 2;
         }
-        else if (val == "Y") {
+        else if (c == "Y") {
             returnVal.x = 13;
             returnVal.y = 2;
         }
-        else if (val == "Z") {
+        else if (c == "Z") {
             returnVal.x = 14;
             returnVal.y = 2;
         }
-        else if (val == "a") {
+        else if (c == "a") {
             returnVal.x = 2;
             returnVal.y = 3;
         }
-        else if (val == "b") {
+        else if (c == "b") {
             returnVal.x = 3;
             returnVal.y = 3;
         }
-        else if (val == "c") {
+        else if (c == "c") {
             returnVal.x = 4;
             returnVal.y = 3;
         }
-        else if (val == "d") {
+        else if (c == "d") {
             returnVal.x = 5;
             returnVal.y = 3;
         }
-        else if (val == "e") {
+        else if (c == "e") {
             returnVal.x = 6;
             returnVal.y = 3;
         }
-        else if (val == "f") {
+        else if (c == "f") {
             returnVal.x = 7;
             returnVal.y = 3;
         }
-        else if (val == "g") {
+        else if (c == "g") {
             returnVal.x = 8;
             returnVal.y = 3;
         }
-        else if (val == "h") {
+        else if (c == "h") {
             returnVal.x = 9;
             returnVal.y = 3;
         }
-        else if (val == "i") {
+        else if (c == "i") {
             returnVal.x = 10;
             returnVal.y = 3;
         }
-        else if (val == "j") {
+        else if (c == "j") {
             returnVal.x = 11;
             returnVal.y = 3;
         }
-        else if (val == "k") {
+        else if (c == "k") {
             returnVal.x = 12;
             returnVal.y = 3;
         }
-        else if (val == "l") {
+        else if (c == "l") {
             returnVal.x = 13;
             returnVal.y = 3;
         }
-        else if (val == "m") {
+        else if (c == "m") {
             returnVal.x = 14;
             returnVal.y = 3;
         }
-        else if (val == "n") {
+        else if (c == "n") {
             returnVal.x = 2;
             returnVal.y = 4;
         }
-        else if (val == "o") {
+        else if (c == "o") {
             returnVal.x = 3;
             returnVal.y = 4;
         }
-        else if (val == "p") {
+        else if (c == "p") {
             returnVal.x = 4;
             returnVal.y = 4;
         }
-        else if (val == "q") {
+        else if (c == "q") {
             returnVal.x = 5;
             returnVal.y = 4;
         }
-        else if (val == "r") {
+        else if (c == "r") {
             returnVal.x = 6;
             returnVal.y = 4;
         }
-        else if (val == "s") {
+        else if (c == "s") {
             returnVal.x = 7;
             returnVal.y = 4;
         }
-        else if (val == "t") {
+        else if (c == "t") {
             returnVal.x = 8;
             returnVal.y = 4;
         }
-        else if (val == "u") {
+        else if (c == "u") {
             returnVal.x = 9;
             returnVal.y = 4;
         }
-        else if (val == "v") {
+        else if (c == "v") {
             returnVal.x = 10;
             returnVal.y = 4;
         }
-        else if (val == "w") {
+        else if (c == "w") {
             returnVal.x = 11;
             returnVal.y = 4;
         }
-        else if (val == "x") {
+        else if (c == "x") {
             returnVal.x = 12;
             returnVal.y = 4;
         }
-        else if (val == "y") {
+        else if (c == "y") {
             returnVal.x = 13;
             returnVal.y = 4;
         }
-        else if (val == "z") {
+        else if (c == "z") {
             returnVal.x = 14;
             returnVal.y = 4;
         }

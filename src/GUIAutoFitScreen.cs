@@ -8,8 +8,6 @@ public class GUIAutoFitScreen : MonoBehaviour {
         this.realWidth = 100.0F;
     }
     public virtual void Update() {
-        // newWidth is computed but not applied.
-        float newWidth = (realWidth * (0.32F * Screen.height));
         // Integer division, so odd widths round down. For example, 1025 gives 512.
         int newX = (Screen.width / 2);
         Vector3 tempPos = this.transform.position;

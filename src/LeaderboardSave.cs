@@ -35,8 +35,6 @@ public class LeaderboardSave : MonoBehaviour
 		
 			var  www = new WWW(newString);
 			yield return www;
-		
-			var  dText = www.text;
 		}
 		sent = true;
 		}

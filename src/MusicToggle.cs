@@ -21,8 +21,7 @@ public class MusicToggle : MonoBehaviour
 		me = (((transform.GetComponent("GUITexture")) as  GUITexture));
 		if ((me))
 		{
-			float temp1 = 0;
-			var  __b = me.color;__b.a= temp1;me.color=__b;
+			var  __b = me.color;__b.a= 0;me.color=__b;
 			onImage = me.texture;
 			originalRect = me.pixelInset;
 			Invoke("startFadeIn", fadeInDelay);

@@ -26,8 +26,7 @@ public class SetTableColor : UnityEngine.MonoBehaviour
         if ((me != null))
         {
             UnityEngine.Color tempColor = me.color;
-            int tempVar = 0;
-            tempColor.a = tempVar;
+            tempColor.a = 0;
             me.color = tempColor;
             this.Invoke("startFadeIn", fadeInDelay);
         }
@@ -185,8 +184,7 @@ public class SetTableColor : UnityEngine.MonoBehaviour
                 fadedIn = 1f;
             }
             UnityEngine.Color tempColor = me.color;
-            float tempVar = fadedIn;
-            tempColor.a = tempVar;
+            tempColor.a = fadedIn;
             me.color = tempColor;
         }
     }

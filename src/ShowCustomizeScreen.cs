@@ -25,8 +25,7 @@ public class ShowCustomizeScreen : UnityEngine.MonoBehaviour
         if ((me != null))
         {
             UnityEngine.Color tempColor = me.color;
-            int tempVar = 0;
-            tempColor.a = tempVar;
+            tempColor.a = 0;
             me.color = tempColor;
             this.Invoke("startFadeIn", fadeInDelay);
         }
@@ -86,8 +85,7 @@ public class ShowCustomizeScreen : UnityEngine.MonoBehaviour
                 fadedIn = 1f;
             }
             UnityEngine.Color tempColor = me.color;
-            float tempVar = fadedIn;
-            tempColor.a = tempVar;
+            tempColor.a = fadedIn;
             me.color = tempColor;
         }
     }

@@ -50,8 +50,7 @@ public class SimonPrep : UnityEngine.MonoBehaviour
         if ((me != null))
         {
             UnityEngine.Color tempColor = me.color;
-            int tempVar = 0;
-            tempColor.a = tempVar;
+            tempColor.a = 0;
             me.color = tempColor;
             this.Invoke("startFadeIn", fadeInDelay);
         }
@@ -154,8 +153,7 @@ public class SimonPrep : UnityEngine.MonoBehaviour
                 fadedIn = 1f;
             }
             UnityEngine.Color tempColor = me.color;
-            float tempVar = fadedIn;
-            tempColor.a = tempVar;
+            tempColor.a = fadedIn;
             me.color = tempColor;
         }
     }

@@ -20,8 +20,7 @@ public class SlideThisOnscreen : UnityEngine.MonoBehaviour
         if ((me != null))
         {
             UnityEngine.Rect tempRect = me.pixelInset;
-            int tempVar = -55;
-            tempRect.y = tempVar;
+            tempRect.y = -55;
             me.pixelInset = tempRect;
         }
     }
@@ -34,8 +33,7 @@ public class SlideThisOnscreen : UnityEngine.MonoBehaviour
         if ((me != null))
         {
             UnityEngine.Rect tempRect = me.pixelInset;
-            int tempVar = -55;
-            tempRect.y = tempVar;
+            tempRect.y = -55;
             me.pixelInset = tempRect;
         }
     }
@@ -47,8 +45,7 @@ public class SlideThisOnscreen : UnityEngine.MonoBehaviour
         if ((me != null))
         {
             UnityEngine.Rect tempRect = me.pixelInset;
-            float tempVar = (-55 + (fadedIn * 55));
-            tempRect.y = tempVar;
+            tempRect.y = (-55 + (fadedIn * 55));
             me.pixelInset = tempRect;
         }
     }
@@ -68,8 +65,7 @@ public class SlideThisOnscreen : UnityEngine.MonoBehaviour
                 fadedIn = 1f;
             }
             UnityEngine.Rect tempRect = me.pixelInset;
-            float tempVar = (-55 + (fadedIn * 55));
-            tempRect.y = tempVar;
+            tempRect.y = (-55 + (fadedIn * 55));
             me.pixelInset = tempRect;
         }
     }

@@ -58,9 +58,8 @@ public class Slider : UnityEngine.MonoBehaviour
         {
             // Each frame covers a quarter of the remaining gap, so motion slows down near the
             // target.
-            float tempVar = (this.transform.position.x - ((this.transform.position.x - this.targetX) / 4));
             UnityEngine.Vector3 tempVector = this.transform.position;
-            tempVector.x = tempVar;
+            tempVector.x = (this.transform.position.x - ((this.transform.position.x - this.targetX) / 4));
             this.transform.position = tempVector;
             // thisLevel catches up once within 0.01 units; moves stop when it has and x is there.
             if ((UnityEngine.Mathf.Abs((this.transform.position.x - this.targetX)) < 0.01f))

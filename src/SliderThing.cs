@@ -193,7 +193,6 @@ public class SliderThing : UnityEngine.MonoBehaviour
             oldPercentage = percentage;
             float getDollarAmount = 0;
             float decimalZeros = 0;
-            float decimalPlaces = 0;
             float dollarAmount = 0;
             if ((percentage < 0.6f))
             {
@@ -224,14 +223,12 @@ public class SliderThing : UnityEngine.MonoBehaviour
             // above the bank.
             float finalRoundVersion = UnityEngine.Mathf.Min(allInBalance, (UnityEngine.Mathf.Round((getDollarAmount / decimalZeros)) * decimalZeros));
             sliderAmount.text = "$" + finalRoundVersion;
-            int midLocation = ((UnityEngine.Screen.width / 2) - (distanceBetween / 2));
             // The thumb moves locally from 2.5 at 0% to -2.5 at 100%, so the right side of this
             // track is the low end.
             lefties = (-((percentage * 5) - 2.5f));
             UnityEngine.MonoBehaviour.print("percentage is " + percentage + " and lefties is " + lefties);
-            float tempVar = lefties;
             UnityEngine.Vector3 tempVector = thumb.transform.localPosition;
-            tempVector.x = tempVar;
+            tempVector.x = lefties;
             thumb.transform.localPosition = tempVector;
         }
     }
@@ -240,12 +237,10 @@ public class SliderThing : UnityEngine.MonoBehaviour
     {
         if ((thumb != null))
         {
-            float lefties = UnityEngine.Input.mousePosition.x;
             // Track width is 43% of the screen height, centred on the screen; e.g. 640 high gives
             // 275 pixels.
             distanceBetween = (int)(UnityEngine.Screen.height * 0.43f);
             int midLocation = ((UnityEngine.Screen.width / 2) - (distanceBetween / 2));
-            int rightSide = ((UnityEngine.Screen.width / 2) + (distanceBetween / 2));
             float tempFinal = (UnityEngine.Input.mousePosition.x - midLocation);
             float miRight = (tempFinal / distanceBetween);
             // The mouse position is clamped to the track, giving 0 at its left edge and 1 at its
