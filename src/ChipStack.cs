@@ -123,79 +123,79 @@ public class ChipStack : MonoBehaviour {
 	/// nothing.
 	/// </summary>
 	public  GameObject[] addChipsNow (int amountOfChips) {
-		int treadyChips;
-		int tambAmt = amountOfChips;
+		int chipCount;
+		int remainder = amountOfChips;
 		GameObject[] ourCreations;
 		UnityScript.Lang.Array tempCreations = new UnityScript.Lang.Array();
 		GameObject tempCreation = null;
 
 		// Millions
-		treadyChips = amountOfChips / 1000000;
-		if( treadyChips > 0 ) {
-			for( int i = 0; i < treadyChips; i++ ) {
+		chipCount = amountOfChips / 1000000;
+		if( chipCount > 0 ) {
+			for( int i = 0; i < chipCount; i++ ) {
 				tempCreation = (GameObject)Instantiate(MillionBucks, transform.position, Quaternion.Euler(0.0f, 0.0f, 0.0f));
 	            tempCreations.Push( tempCreation );
 			}
-  			tambAmt = tambAmt % 1000000;
+  			remainder = remainder % 1000000;
 		}
 
-		treadyChips = tambAmt / 100000;
-		if( treadyChips > 0 ) {
-			for( int i = 0; i < treadyChips; i++ ) {
+		chipCount = remainder / 100000;
+		if( chipCount > 0 ) {
+			for( int i = 0; i < chipCount; i++ ) {
 				tempCreation = (GameObject)Instantiate(HundredKBucks, transform.position, Quaternion.Euler(0.0f, 0.0f, 0.0f));
 	            tempCreations.Push( tempCreation );
 			}
-  			tambAmt = tambAmt % 100000;
+  			remainder = remainder % 100000;
 		}
 		
-		treadyChips = tambAmt / 10000;
-		if( treadyChips > 0 ) {
-			for( int i = 0; i < treadyChips; i++ ) {
+		chipCount = remainder / 10000;
+		if( chipCount > 0 ) {
+			for( int i = 0; i < chipCount; i++ ) {
 				tempCreation = (GameObject)Instantiate(TenKBucks, transform.position, Quaternion.Euler(0.0f, 0.0f, 0.0f));
 	            tempCreations.Push( tempCreation );
 			}
-  			tambAmt = tambAmt % 10000;
+  			remainder = remainder % 10000;
 		}
 
-		treadyChips = tambAmt / 1000;
-		if( treadyChips > 0 ) {
-			for( int i = 0; i < treadyChips; i++ ) {
+		chipCount = remainder / 1000;
+		if( chipCount > 0 ) {
+			for( int i = 0; i < chipCount; i++ ) {
 				tempCreation = (GameObject)Instantiate(OneKBucks, transform.position, Quaternion.Euler(0.0f, 0.0f, 0.0f));
 	            tempCreations.Push( tempCreation );
 			}
-  			tambAmt = tambAmt % 1000;
+  			remainder = remainder % 1000;
 		}
 
-		treadyChips = tambAmt / 100;
-		if( treadyChips > 0 ) {
-			for( int i = 0; i < treadyChips; i++ ) {
+		chipCount = remainder / 100;
+		if( chipCount > 0 ) {
+			for( int i = 0; i < chipCount; i++ ) {
 				tempCreation = (GameObject)Instantiate(hundredBucks, transform.position, Quaternion.Euler(0.0f, 0.0f, 0.0f));
 	            tempCreations.Push( tempCreation );
 			}
-  			tambAmt = tambAmt % 100;
+  			remainder = remainder % 100;
 		}
 
-		treadyChips = tambAmt / 25;
-		if( treadyChips > 0 ) {
-			for( int i = 0; i < treadyChips; i++ ) {
+		chipCount = remainder / 25;
+		if( chipCount > 0 ) {
+			for( int i = 0; i < chipCount; i++ ) {
 				tempCreation = (GameObject)Instantiate(twentyFiveBucks, transform.position, Quaternion.Euler(0.0f, 0.0f, 0.0f));
 	            tempCreations.Push( tempCreation );
 			}
-  			tambAmt = tambAmt % 25;
+  			remainder = remainder % 25;
 		}
 
-		treadyChips = tambAmt / 5;
-		if( treadyChips > 0 ) {
-			for( int i = 0; i < treadyChips; i++ ) {
+		chipCount = remainder / 5;
+		if( chipCount > 0 ) {
+			for( int i = 0; i < chipCount; i++ ) {
 				tempCreation = (GameObject)Instantiate(fiveBucks, transform.position, Quaternion.Euler(0.0f, 0.0f, 0.0f));
 	            tempCreations.Push( tempCreation );
 			}
-  			tambAmt = tambAmt % 5;
+  			remainder = remainder % 5;
 		}
 
-		treadyChips = tambAmt;
-		if( treadyChips > 0 ) {
-			for( int i = 0; i < treadyChips; i++ ) {
+		chipCount = remainder;
+		if( chipCount > 0 ) {
+			for( int i = 0; i < chipCount; i++ ) {
 				tempCreation = (GameObject)Instantiate(oneBuck, transform.position, Quaternion.Euler(0.0f, 0.0f, 0.0f));
 	            tempCreations.Push( tempCreation );
 			}
@@ -211,15 +211,15 @@ public class ChipStack : MonoBehaviour {
 	/// </summary>
 	public  void addChips (int amountOfChips , bool isPotChip) {
 		int remainder = 0;
-		int treadyChips = 0;
+		int chipCount = 0;
 		int i = 0;
 		float subCounter = 0;
 		// 1,000,000s
-		treadyChips = amountOfChips / 1000000;
+		chipCount = amountOfChips / 1000000;
 		remainder = amountOfChips;
 		if( MillionBucks ) {
-			if( treadyChips > 0 ) {
-				for( i = 0; i < treadyChips; i++ ) {
+			if( chipCount > 0 ) {
+				for( i = 0; i < chipCount; i++ ) {
 					if( isPotChip == true )
 						Invoke ("build1Mx", 0.1f * subCounter);
 					else
@@ -233,10 +233,10 @@ public class ChipStack : MonoBehaviour {
 		} else
 			remainder = amountOfChips;
 		// 100,000s
-		treadyChips = remainder / 100000;
+		chipCount = remainder / 100000;
 		if( HundredKBucks ) {
-			if( treadyChips > 0 ) {
-				for( i = 0; i < treadyChips; i++ ) {
+			if( chipCount > 0 ) {
+				for( i = 0; i < chipCount; i++ ) {
 					if( isPotChip == true )
 						Invoke ("build100kx", 0.1f * subCounter);
 					else
@@ -247,9 +247,9 @@ public class ChipStack : MonoBehaviour {
 			}
 		}
 		// 10,000s
-		treadyChips = remainder / 10000;
-		if( treadyChips > 0 ) {
-			for( i = 0; i < treadyChips; i++ ) {
+		chipCount = remainder / 10000;
+		if( chipCount > 0 ) {
+			for( i = 0; i < chipCount; i++ ) {
 				if( isPotChip == true )
 						Invoke ("build10kx", 0.1f * subCounter);
 					else
@@ -261,9 +261,9 @@ public class ChipStack : MonoBehaviour {
 			remainder = amountOfChips % 10000;
 		}
 		// 1,000s
-		treadyChips = remainder / 1000;
-		if( treadyChips > 0 ) {
-			for( i = 0; i < treadyChips; i++ ) {
+		chipCount = remainder / 1000;
+		if( chipCount > 0 ) {
+			for( i = 0; i < chipCount; i++ ) {
 				if( isPotChip == true )
 						Invoke ("build1kx", 0.1f * subCounter);
 					else
@@ -273,9 +273,9 @@ public class ChipStack : MonoBehaviour {
 			remainder = amountOfChips % 1000;
 		}
 		// 100s
-		treadyChips = remainder / 100;
-		if( treadyChips > 0 ) {
-			for( i = 0; i < treadyChips; i++ ) {
+		chipCount = remainder / 100;
+		if( chipCount > 0 ) {
+			for( i = 0; i < chipCount; i++ ) {
 				if( isPotChip == true )
 						Invoke ("build100x", 0.1f * subCounter);
 					else
@@ -285,9 +285,9 @@ public class ChipStack : MonoBehaviour {
 			remainder = amountOfChips % 100;
 		}
 		// 25s
-		treadyChips = remainder / 25;
-		if( treadyChips > 0 ) {
-			for( i = 0; i < treadyChips; i++ ) {
+		chipCount = remainder / 25;
+		if( chipCount > 0 ) {
+			for( i = 0; i < chipCount; i++ ) {
 				if( isPotChip == true )
 						Invoke ("build25x", 0.1f * subCounter);
 					else
@@ -299,9 +299,9 @@ public class ChipStack : MonoBehaviour {
 			remainder %= 25;
 		}
 		// 5s
-		treadyChips = remainder / 5;
-		if( treadyChips > 0 ) {
-			for( i = 0; i < treadyChips; i++ ) {
+		chipCount = remainder / 5;
+		if( chipCount > 0 ) {
+			for( i = 0; i < chipCount; i++ ) {
 				if( isPotChip == true )
 						Invoke ("build5x", 0.1f * subCounter);
 					else
@@ -311,9 +311,9 @@ public class ChipStack : MonoBehaviour {
 			remainder %= 5;
 		}
 		// 1s
-		treadyChips = remainder;
-		if( treadyChips > 0 ) {
-			for( i = 0; i < treadyChips; i++ ) {
+		chipCount = remainder;
+		if( chipCount > 0 ) {
+			for( i = 0; i < chipCount; i++ ) {
 				if( isPotChip == true )
 						Invoke ("buildOnex", 0.1f * subCounter);
 					else

@@ -22,27 +22,26 @@ public class Elevator : MonoBehaviour {
         if (currentFrame == Time.frameCount)
             return;
         currentFrame = Time.frameCount;
-        // Despite its name, this is the working height, starting from the current y.
-        float currentMaxHeight = this.transform.position.y;
+        float currentHeight = this.transform.position.y;
         if (Input.GetAxis("Vertical") != 0) {
             float zSpeed = Input.GetAxis("Vertical");
-            currentMaxHeight += riseSpeed * zSpeed;
+            currentHeight += riseSpeed * zSpeed;
             // Any manual input stops the automatic rise for good.
             autoBob = 0;
             this.transform.Translate(0, 0, zSpeed * 0.01F);
         }
         if (letKeyboardOverride) {
             if (Input.GetAxis("Horizontal") != 0) {
-                float ySpeed = (riseSpeed * Input.GetAxis("Horizontal"));
+                float xSpeed = (riseSpeed * Input.GetAxis("Horizontal"));
                 autoBob = 0;
-                this.transform.Translate(ySpeed, 0, 0);
+                this.transform.Translate(xSpeed, 0, 0);
             }
             if (Input.GetKeyUp(KeyCode.Escape))
                 Application.Quit();
         }
         // The automatic rise stops once the height passes 6.
-        if (autoBob != 0) currentMaxHeight += riseSpeed * autoBob;
-        if (currentMaxHeight > 6) autoBob = 0;
+        if (autoBob != 0) currentHeight += riseSpeed * autoBob;
+        if (currentHeight > 6) autoBob = 0;
         float currentRotate = this.transform.eulerAngles.y;
         float horizontalPercent = autoRotate;
         if (Input.GetAxis("Horizontal") != 0) {
@@ -55,10 +54,10 @@ public class Elevator : MonoBehaviour {
         this.transform.eulerAngles = tempRot;
         // Clamping at the end keeps y inside [minHeight, maxHeight] whatever the input. With
         // minHeight at its default 0, the range is 0 to 60.
-        currentMaxHeight = Mathf.Max(currentMaxHeight, minHeight);
-        currentMaxHeight = Mathf.Min(currentMaxHeight, maxHeight);
+        currentHeight = Mathf.Max(currentHeight, minHeight);
+        currentHeight = Mathf.Min(currentHeight, maxHeight);
         Vector3 tempPos = this.transform.position;
-        tempPos.y = currentMaxHeight;
+        tempPos.y = currentHeight;
         this.transform.position = tempPos;
     }
     public virtual void Main() {

@@ -52,11 +52,11 @@ public class FoursCardDistributor : MonoBehaviour {
         nicelyDone.SetActiveRecursively(false);
         soClose.SetActiveRecursively(false);
     }
-    public virtual string formattedTime(int secondz) {
+    public virtual string formattedTime(int totalSeconds) {
         string str = null;
         // For 125, that gives 2 and 5, shown as "02:05".
-        int minutes = (secondz / 60);
-        int seconds = (secondz - (minutes * 60));
+        int minutes = (totalSeconds / 60);
+        int seconds = (totalSeconds - (minutes * 60));
         if (seconds < 10) str = (((minutes < 10 ? "0" : "") + minutes) + ":0" + seconds);
         else str = (((minutes < 10 ? "0" : "") + minutes) + ":" + seconds);
         return str;

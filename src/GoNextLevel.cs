@@ -38,7 +38,7 @@ public class GoNextLevel : MonoBehaviour
 		me = (((transform.GetComponent("GUITexture")) as  GUITexture));
 		if (me)
 		{
-			var  __b = me.color;__b.a= 0;me.color=__b;
+			var  tempColor = me.color;tempColor.a= 0;me.color=tempColor;
 			if (PlayerPrefs.GetInt("Bank") >= smallBet)
 				Invoke("startFadeIn", fadeInDelay);
 		}
@@ -76,7 +76,7 @@ public class GoNextLevel : MonoBehaviour
 				fadedIn += .01f;
 			else
 				fadedIn = 1.0f;
-			var  __b = me.color;__b.a= fadedIn;me.color=__b;
+			var  tempColor = me.color;tempColor.a= fadedIn;me.color=tempColor;
 		}
 	}
 	

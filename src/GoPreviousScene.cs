@@ -18,7 +18,7 @@ public class GoPreviousScene : MonoBehaviour
 		me = (((transform.GetComponent("GUITexture")) as  GUITexture));
 		if ((me))
 		{
-			var  __b = me.color;__b.a= fadedIn;me.color=__b;
+			var  tempColor = me.color;tempColor.a= fadedIn;me.color=tempColor;
 		}
 	}
 	
@@ -52,7 +52,7 @@ public class GoPreviousScene : MonoBehaviour
 			fadedIn = 1.0f;
 		if ((me))
 		{
-			var  __b = me.color;__b.a= fadedIn;me.color=__b;
+			var  tempColor = me.color;tempColor.a= fadedIn;me.color=tempColor;
 		}
 	}
 	

@@ -28,8 +28,8 @@ public class GoThereAndStop : MonoBehaviour
 			myTarget = newTarget;
 		else
 		{
-			var  __p = transform.position;__p.x= newTarget.transform.position.x;transform.position=__p;
-			__p = transform.position;__p.z= newTarget.transform.position.z;transform.position=__p;
+			var  tempPos = transform.position;tempPos.x= newTarget.transform.position.x;transform.position=tempPos;
+			tempPos = transform.position;tempPos.z= newTarget.transform.position.z;transform.position=tempPos;
 		}
 	}
 	

@@ -33,23 +33,23 @@ public class Leaderboard : MonoBehaviour
 			var  data = www.text;
 			var  entities = data.Split(("\n"[0]));
 			var  i = 0;
-			var  b = 0;
-			b = entities.Length;
-			var  nams = "";
-			var  scor = "";
-			for (i = 0;i < b - 1;i++)
+			var  lineCount = 0;
+			lineCount = entities.Length;
+			var  names = "";
+			var  scores = "";
+			for (i = 0;i < lineCount - 1;i++)
 			{
-				var  datas = entities[i].Split((","[0]));
-				if (datas.Length > 1)
+				var  fields = entities[i].Split((","[0]));
+				if (fields.Length > 1)
 				{
-					nams = nams + (datas[0]);
-					scor = scor + (datas[1]);
-					nams = nams + ("\n");
-					scor = scor + ("\n");
+					names = names + (fields[0]);
+					scores = scores + (fields[1]);
+					names = names + ("\n");
+					scores = scores + ("\n");
 				}
 			}
-			scoreNames.text = nams;
-			scorePoints.text = scor;
+			scoreNames.text = names;
+			scorePoints.text = scores;
 		}
 	}
 }

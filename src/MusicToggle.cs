@@ -21,7 +21,7 @@ public class MusicToggle : MonoBehaviour
 		me = (((transform.GetComponent("GUITexture")) as  GUITexture));
 		if ((me))
 		{
-			var  __b = me.color;__b.a= 0;me.color=__b;
+			var  tempColor = me.color;tempColor.a= 0;me.color=tempColor;
 			onImage = me.texture;
 			originalRect = me.pixelInset;
 			Invoke("startFadeIn", fadeInDelay);
@@ -54,7 +54,7 @@ public class MusicToggle : MonoBehaviour
 				fadedIn = 1.0f;
 				decideAndPlay();
 			}
-			var  __b = me.color;__b.a= fadedIn;me.color=__b;
+			var  tempColor = me.color;tempColor.a= fadedIn;me.color=tempColor;
 		}
 	}
 	

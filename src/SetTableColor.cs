@@ -54,47 +54,47 @@ public class SetTableColor : UnityEngine.MonoBehaviour
             // saved tableCover name.
             if (isReset)
             {
-                string getColor = UnityEngine.PlayerPrefs.GetString("tableCover");
-                UnityEngine.MonoBehaviour.print("tableCover is " + getColor);
+                string tableCover = UnityEngine.PlayerPrefs.GetString("tableCover");
+                UnityEngine.MonoBehaviour.print("tableCover is " + tableCover);
                 // A tableCover name not listed below, such as one of the fabric names, leaves the
                 // floor colour unchanged.
-                if ((getColor == "GreenFelt"))
+                if ((tableCover == "GreenFelt"))
                 {
                     lookForFloor.renderer.material.color = UnityEngine.Color.green;
                 }
                 else
                 {
-                    if ((getColor == "BlueFelt"))
+                    if ((tableCover == "BlueFelt"))
                     {
                         lookForFloor.renderer.material.color = UnityEngine.Color.blue;
                     }
                     else
                     {
-                        if ((getColor == "RedFelt"))
+                        if ((tableCover == "RedFelt"))
                         {
                             lookForFloor.renderer.material.color = UnityEngine.Color.red;
                         }
                         else
                         {
-                            if ((getColor == "PurpleFelt"))
+                            if ((tableCover == "PurpleFelt"))
                             {
                                 lookForFloor.renderer.material.color = new UnityEngine.Color(1f, 0f, 1f);
                             }
                             else
                             {
-                                if ((getColor == "TealFelt"))
+                                if ((tableCover == "TealFelt"))
                                 {
                                     lookForFloor.renderer.material.color = new UnityEngine.Color(0f, 1f, 1f);
                                 }
                                 else
                                 {
-                                    if ((getColor == "GreyFelt"))
+                                    if ((tableCover == "GreyFelt"))
                                     {
                                         lookForFloor.renderer.material.color = new UnityEngine.Color(0.4f, 0.4f, 0.5f);
                                     }
                                     else
                                     {
-                                        if ((getColor == "BlackFelt"))
+                                        if ((tableCover == "BlackFelt"))
                                         {
                                             lookForFloor.renderer.material.color = new UnityEngine.Color(0.2f, 0.2f, 0.2f);
                                         }
@@ -102,19 +102,19 @@ public class SetTableColor : UnityEngine.MonoBehaviour
                                         {
                                             // BlackLeather, Road and Water all map to the same
                                             // grey tint.
-                                            if ((getColor == "BlackLeather"))
+                                            if ((tableCover == "BlackLeather"))
                                             {
                                                 lookForFloor.renderer.material.color = UnityEngine.Color.gray;
                                             }
                                             else
                                             {
-                                                if ((getColor == "Road"))
+                                                if ((tableCover == "Road"))
                                                 {
                                                     lookForFloor.renderer.material.color = UnityEngine.Color.gray;
                                                 }
                                                 else
                                                 {
-                                                    if ((getColor == "Water"))
+                                                    if ((tableCover == "Water"))
                                                     {
                                                         lookForFloor.renderer.material.color = UnityEngine.Color.gray;
                                                     }

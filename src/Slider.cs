@@ -41,8 +41,8 @@ public class Slider : UnityEngine.MonoBehaviour
         if ((andWhichPage != null))
         {
             // Pages are zero-based internally and shown one-based, e.g. "1/8".
-            int lookaLevel = (newLevel + 1);
-            andWhichPage.text = lookaLevel + "/" + maxLevel;
+            int shownPage = (newLevel + 1);
+            andWhichPage.text = shownPage + "/" + maxLevel;
         }
     }
     

@@ -187,31 +187,31 @@ public class SliderThing : UnityEngine.MonoBehaviour
     
     public virtual void setLocationAndCalculateBasedOnPercentage(float buttonDownWhere)
     {
-        float lefties = buttonDownWhere;
+        float thumbX = buttonDownWhere;
         if ((percentage != oldPercentage))
         {
             oldPercentage = percentage;
             float getDollarAmount = 0;
             float decimalZeros = 0;
-            float dollarAmount = 0;
+            float bracketFraction = 0;
             if ((percentage < 0.6f))
             {
                 // Percentages from 0.5 to 0.6 stay pinned at doubleBet, giving a flat zone in the
                 // middle of the track.
-                dollarAmount = UnityEngine.Mathf.Min(0.5f, percentage);
-                dollarAmount = (dollarAmount * 2);
+                bracketFraction = UnityEngine.Mathf.Min(0.5f, percentage);
+                bracketFraction = (bracketFraction * 2);
                 // E.g. minBet 100, doubleBet 400 and percentage 0.25 give 100 + 300 * 0.5 = 250.
-                getDollarAmount = UnityEngine.Mathf.Floor((minBet + ((doubleBet - minBet) * dollarAmount)));
+                getDollarAmount = UnityEngine.Mathf.Floor((minBet + ((doubleBet - minBet) * bracketFraction)));
                 decimalZeros = this.decimalZeros(getDollarAmount);
             }
             else
             {
                 // percentage >= .6
-                dollarAmount = ((UnityEngine.Mathf.Min(1f, percentage) - 0.6f) / 0.4f);
-                getDollarAmount = UnityEngine.Mathf.Floor((doubleBet + ((allInBalance - doubleBet) * dollarAmount)));
+                bracketFraction = ((UnityEngine.Mathf.Min(1f, percentage) - 0.6f) / 0.4f);
+                getDollarAmount = UnityEngine.Mathf.Floor((doubleBet + ((allInBalance - doubleBet) * bracketFraction)));
                 decimalZeros = this.decimalZeros(getDollarAmount);
                 // Near the far end the exact bank is used so all-in is reachable despite rounding.
-                if ((dollarAmount >= 0.99f))
+                if ((bracketFraction >= 0.99f))
                 {
                     getDollarAmount = allInBalance;
                     // Using the bank itself as the rounding unit makes the rounding below return
@@ -225,10 +225,10 @@ public class SliderThing : UnityEngine.MonoBehaviour
             sliderAmount.text = "$" + finalRoundVersion;
             // The thumb moves locally from 2.5 at 0% to -2.5 at 100%, so the right side of this
             // track is the low end.
-            lefties = (-((percentage * 5) - 2.5f));
-            UnityEngine.MonoBehaviour.print("percentage is " + percentage + " and lefties is " + lefties);
+            thumbX = (-((percentage * 5) - 2.5f));
+            UnityEngine.MonoBehaviour.print("percentage is " + percentage + " and lefties is " + thumbX);
             UnityEngine.Vector3 tempVector = thumb.transform.localPosition;
-            tempVector.x = lefties;
+            tempVector.x = thumbX;
             thumb.transform.localPosition = tempVector;
         }
     }
@@ -241,11 +241,11 @@ public class SliderThing : UnityEngine.MonoBehaviour
             // 275 pixels.
             distanceBetween = (int)(UnityEngine.Screen.height * 0.43f);
             int midLocation = ((UnityEngine.Screen.width / 2) - (distanceBetween / 2));
-            float tempFinal = (UnityEngine.Input.mousePosition.x - midLocation);
-            float miRight = (tempFinal / distanceBetween);
+            float mouseIntoTrack = (UnityEngine.Input.mousePosition.x - midLocation);
+            float trackFraction = (mouseIntoTrack / distanceBetween);
             // The mouse position is clamped to the track, giving 0 at its left edge and 1 at its
             // right.
-            percentage = UnityEngine.Mathf.Max(0f, UnityEngine.Mathf.Min(1f, miRight));
+            percentage = UnityEngine.Mathf.Max(0f, UnityEngine.Mathf.Min(1f, trackFraction));
             this.setLocationAndCalculateBasedOnPercentage(percentage);
         }
     }
