@@ -133,7 +133,7 @@ public class ChipStack : MonoBehaviour {
 		chipCount = amountOfChips / 1000000;
 		if( chipCount > 0 ) {
 			for( int i = 0; i < chipCount; i++ ) {
-				tempCreation = (GameObject)Instantiate(MillionBucks, transform.position, Quaternion.Euler(0.0f, 0.0f, 0.0f));
+				tempCreation = (GameObject)Instantiate(MillionBucks, transform.position, Quaternion.identity);
 	            tempCreations.Push( tempCreation );
 			}
   			remainder = remainder % 1000000;
@@ -142,7 +142,7 @@ public class ChipStack : MonoBehaviour {
 		chipCount = remainder / 100000;
 		if( chipCount > 0 ) {
 			for( int i = 0; i < chipCount; i++ ) {
-				tempCreation = (GameObject)Instantiate(HundredKBucks, transform.position, Quaternion.Euler(0.0f, 0.0f, 0.0f));
+				tempCreation = (GameObject)Instantiate(HundredKBucks, transform.position, Quaternion.identity);
 	            tempCreations.Push( tempCreation );
 			}
   			remainder = remainder % 100000;
@@ -151,7 +151,7 @@ public class ChipStack : MonoBehaviour {
 		chipCount = remainder / 10000;
 		if( chipCount > 0 ) {
 			for( int i = 0; i < chipCount; i++ ) {
-				tempCreation = (GameObject)Instantiate(TenKBucks, transform.position, Quaternion.Euler(0.0f, 0.0f, 0.0f));
+				tempCreation = (GameObject)Instantiate(TenKBucks, transform.position, Quaternion.identity);
 	            tempCreations.Push( tempCreation );
 			}
   			remainder = remainder % 10000;
@@ -160,7 +160,7 @@ public class ChipStack : MonoBehaviour {
 		chipCount = remainder / 1000;
 		if( chipCount > 0 ) {
 			for( int i = 0; i < chipCount; i++ ) {
-				tempCreation = (GameObject)Instantiate(OneKBucks, transform.position, Quaternion.Euler(0.0f, 0.0f, 0.0f));
+				tempCreation = (GameObject)Instantiate(OneKBucks, transform.position, Quaternion.identity);
 	            tempCreations.Push( tempCreation );
 			}
   			remainder = remainder % 1000;
@@ -169,7 +169,7 @@ public class ChipStack : MonoBehaviour {
 		chipCount = remainder / 100;
 		if( chipCount > 0 ) {
 			for( int i = 0; i < chipCount; i++ ) {
-				tempCreation = (GameObject)Instantiate(hundredBucks, transform.position, Quaternion.Euler(0.0f, 0.0f, 0.0f));
+				tempCreation = (GameObject)Instantiate(hundredBucks, transform.position, Quaternion.identity);
 	            tempCreations.Push( tempCreation );
 			}
   			remainder = remainder % 100;
@@ -178,7 +178,7 @@ public class ChipStack : MonoBehaviour {
 		chipCount = remainder / 25;
 		if( chipCount > 0 ) {
 			for( int i = 0; i < chipCount; i++ ) {
-				tempCreation = (GameObject)Instantiate(twentyFiveBucks, transform.position, Quaternion.Euler(0.0f, 0.0f, 0.0f));
+				tempCreation = (GameObject)Instantiate(twentyFiveBucks, transform.position, Quaternion.identity);
 	            tempCreations.Push( tempCreation );
 			}
   			remainder = remainder % 25;
@@ -187,7 +187,7 @@ public class ChipStack : MonoBehaviour {
 		chipCount = remainder / 5;
 		if( chipCount > 0 ) {
 			for( int i = 0; i < chipCount; i++ ) {
-				tempCreation = (GameObject)Instantiate(fiveBucks, transform.position, Quaternion.Euler(0.0f, 0.0f, 0.0f));
+				tempCreation = (GameObject)Instantiate(fiveBucks, transform.position, Quaternion.identity);
 	            tempCreations.Push( tempCreation );
 			}
   			remainder = remainder % 5;
@@ -196,7 +196,7 @@ public class ChipStack : MonoBehaviour {
 		chipCount = remainder;
 		if( chipCount > 0 ) {
 			for( int i = 0; i < chipCount; i++ ) {
-				tempCreation = (GameObject)Instantiate(oneBuck, transform.position, Quaternion.Euler(0.0f, 0.0f, 0.0f));
+				tempCreation = (GameObject)Instantiate(oneBuck, transform.position, Quaternion.identity);
 	            tempCreations.Push( tempCreation );
 			}
 		}
@@ -405,7 +405,7 @@ public class ChipStack : MonoBehaviour {
 	}
 	
 	public  void build1k () {
-		GameObject gg = (GameObject)Instantiate(OneKBucks, transform.position, Quaternion.Euler(0.0f, 0.0f, 0.0f));
+		GameObject gg = (GameObject)Instantiate(OneKBucks, transform.position, Quaternion.identity);
 		if( isOnRewardScreen == true )
 			gg.rigidbody.velocity = new Vector3(Random.Range(-2.01f, 1.01f) * 2.31f, 0, 0) + offset * -5;
 		else
@@ -416,7 +416,7 @@ public class ChipStack : MonoBehaviour {
 	}
 	
 	public  void build100 () {
-		GameObject gg = (GameObject)Instantiate(hundredBucks, transform.position, Quaternion.Euler(0.0f, 0.0f, 0.0f));
+		GameObject gg = (GameObject)Instantiate(hundredBucks, transform.position, Quaternion.identity);
 		if( isOnRewardScreen == true )
 			gg.rigidbody.velocity = new Vector3(Random.Range(-2.01f, 1.01f) * 2.31f, 0, 0) + offset * -5;
 		else
@@ -427,7 +427,7 @@ public class ChipStack : MonoBehaviour {
 	}
 	
 	public  void build25 () {
-		GameObject gg = (GameObject)Instantiate(twentyFiveBucks, transform.position, Quaternion.Euler(0.0f, 0.0f, 0.0f));
+		GameObject gg = (GameObject)Instantiate(twentyFiveBucks, transform.position, Quaternion.identity);
 		if( isOnRewardScreen == true )
 			gg.rigidbody.velocity = new Vector3(Random.Range(-2.01f, 1.01f) * 2.31f, 0, 0) + offset * -5;
 		else
@@ -438,7 +438,7 @@ public class ChipStack : MonoBehaviour {
 	}
 	
 	public  void build5 () {
-		GameObject gg = (GameObject)Instantiate(fiveBucks, transform.position, Quaternion.Euler(0.0f, 0.0f, 0.0f));
+		GameObject gg = (GameObject)Instantiate(fiveBucks, transform.position, Quaternion.identity);
 		if( isOnRewardScreen == true )
 			gg.rigidbody.velocity = new Vector3(Random.Range(-2.01f, 1.01f) * 2.31f, 0, 0) + offset * -5;
 		else
@@ -449,7 +449,7 @@ public class ChipStack : MonoBehaviour {
 	}
 	
 	public  void buildOne () {
-		GameObject gg = (GameObject)Instantiate(oneBuck, transform.position, Quaternion.Euler(0.0f, 0.0f, 0.0f));
+		GameObject gg = (GameObject)Instantiate(oneBuck, transform.position, Quaternion.identity);
 		if( isOnRewardScreen == true )
 			gg.rigidbody.velocity = new Vector3(Random.Range(-2.01f, 1.01f) * 2.31f, 0, 0) + offset * -5;
 		else

@@ -86,7 +86,7 @@ public class GoToThere : MonoBehaviour
 		}
 	
     public virtual void  lookAt ( GameObject targetObject  ,   float rangeOfMistake  ){
-		var  _lookDirection = Quaternion.LookRotation((targetObject.transform.position + new Vector3(0, 0, 0)) - transform.position);
+		var  _lookDirection = Quaternion.LookRotation(targetObject.transform.position - transform.position);
 		transform.rotation = Quaternion.Slerp(transform.rotation, _lookDirection, Time.deltaTime*1);
 	}
 	public virtual float  distanceTo ( GameObject myTarget  ){
