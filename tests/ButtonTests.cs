@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs on GUITexture buttons, which hit-test themselves, and menu buttons clicked in the engine.
+// GUITexture buttons, which hit-test themselves, and menu buttons clicked in the engine.
 public class ButtonTests : Scene {
 
 	[Fact]

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 3 and 4: the pick-a-card trick and the Fours memory game, on the camera over 52 cards.
+// The pick-a-card trick and the Fours memory game, on the camera over 52 cards.
 public class CardGameTests : Scene {
 	PlayingCard[] cards;
 

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 5 to 8: the chip stack.
+// The chip stack.
 public class ChipTests : Scene {
 	ChipStack stack;
 

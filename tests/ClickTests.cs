@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs that start with a click on a 3D object, sent by the game's ClickSender on the camera.
+// What starts with a click on a 3D object, sent by the game's ClickSender on the camera.
 public class ClickTests : Scene {
 	public ClickTests () {
 		MainCamera ();

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 18: the demo (trial) timer. Nothing in the game sets Registered; these tests set it themselves.
+// The demo (trial) timer. Nothing in the game sets Registered; these tests set it themselves.
 public class DemoTimerTests : Scene {
 
 	[Fact]

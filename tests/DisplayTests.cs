@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 34, 37 and 38: what the scene shows at start.
+// What the scene shows at start.
 public class DisplayTests : Scene {
 
 	[Fact]

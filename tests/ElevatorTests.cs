@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 19: the camera elevator.
+// The camera elevator.
 public class ElevatorTests : Scene {
 	Elevator elevator;
 

@@ -4,7 +4,7 @@ using System.Threading;
 using UnityEngine;
 using Xunit;
 
-// Jobs 40 and 41 against the score server stand-in, each test on a new server of its own.
+// Sending and showing scores against the score server stand-in, each test on a new server of its own.
 public class LeaderboardTests : Scene {
 	string url;
 

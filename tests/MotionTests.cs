@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 20 to 24: objects that move, turn or place themselves.
+// Objects that move, turn or place themselves.
 public class MotionTests : Scene {
 
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 15 to 17: the player's name, shown, typed on the name keyboard and saved.
+// The player's name, shown, typed on the name keyboard and saved.
 public class NameTests : Scene {
 	TextMesh label;
 
