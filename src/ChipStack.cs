@@ -32,7 +32,7 @@ public class ChipStack : MonoBehaviour {
 	public  void Update () {
 		if( rainNow == false )
 			return;
-		// 98 is taken as 25+25+25+10+10+1+1+1 style chips: three 25s, four 5s and three 1s.
+		// 98 comes out as three 25s, four 5s and three 1s.
 		addChipsNow(98);
 		rainNow = false;
 	}

@@ -30,8 +30,6 @@ public class SetTableFabric : UnityEngine.MonoBehaviour
         UnityEngine.GameObject lookForFloor = UnityEngine.GameObject.Find("Floor");
         if ((lookForFloor != null))
         {
-            // The previous cover is read but not used.
-            string getColor = UnityEngine.PlayerPrefs.GetString("tableCover");
             if (isLeather)
             {
                 UnityEngine.PlayerPrefs.SetString("tableCover", "BlackLeather");
